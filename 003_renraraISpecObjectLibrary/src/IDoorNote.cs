@@ -1,0 +1,5 @@
+namespace renrara.ISpec.ObjectLibrary {
+	public interface IDoorNote : INote {
+		long DoorID { get; set; }
+	}
+}

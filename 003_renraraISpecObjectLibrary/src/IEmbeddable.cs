@@ -1,0 +1,7 @@
+namespace renrara.ISpec.ObjectLibrary
+{
+	public interface IEmbeddable
+	{
+		string ToEmbeddedString();
+	}
+}

@@ -1,0 +1,7 @@
+namespace renrara.ISpec.ObjectLibrary
+{
+    [System.Serializable]
+    public class MobileProject
+    {
+    }
+}

@@ -1,0 +1,16 @@
+#region Using Directives
+
+using Autodesk.Revit.UI;
+
+#endregion
+
+namespace renrara.Revit.Plugin
+{
+    public interface IShallDestroyYou : IExternalCommand
+    {
+        UIApplication RevitApp { get; set; }
+        UIDocument RevitDoc { get; set; }
+
+        bool RequiresTransaction { get; set; }
+    }
+}

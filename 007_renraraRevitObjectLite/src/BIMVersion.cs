@@ -1,0 +1,31 @@
+using System;
+using System.Xml.Serialization;
+
+namespace renrara.Revit.ObjectLite {
+    [Serializable]
+    public class BIMVersion {
+        [XmlAttribute]
+        public Int64 VersionID {
+            get; set;
+        }
+        [XmlAttribute]
+        public string VersionStr {
+            get; set;
+        }
+        [XmlAttribute]
+        public string VersionDescription {
+            get; set;
+        }
+        [XmlAttribute]
+        public string URL {
+            get;
+            set;
+        }
+        [XmlIgnore]
+        public Version Version {
+            get {
+                return Version.Parse(VersionStr);
+            }
+        }
+    }
+}
