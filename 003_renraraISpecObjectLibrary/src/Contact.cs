@@ -495,7 +495,7 @@ namespace renrara.ISpec.ObjectLibrary
         /// </summary>
         public ContactAccount()
         {
-            Country = null;
+            Country = new Country();
             AccountType = new ContactType();
             AccountStatus = new ContactStatus();
         }

@@ -14,7 +14,7 @@ namespace renrara.ISpec.ObjectLibrary
             Created = new ChangeTracking();
             Modified = new ChangeTracking();
             Category = new ProductCategory();
-            Language = null;
+            Language = new ISpecLanguage();
             Images = new List<ProductImage>();
             URLs = new List<ProductURL>();
             Prices = new List<ProductPrice>();

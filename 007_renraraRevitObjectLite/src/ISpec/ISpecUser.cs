@@ -4,7 +4,6 @@ namespace renrara.Revit.ObjectLite.ISpec {
     using System.Data;
     using System.Xml;
     using System.Xml.Serialization;
-    using EnumAdmins;
 
     [Serializable]
     public class ISpecUser : ICloneable {

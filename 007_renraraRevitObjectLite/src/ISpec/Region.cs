@@ -3,7 +3,6 @@ namespace renrara.Revit.ObjectLite.ISpec {
     using System.Collections.Generic;
     using System.Data;
     using System.Xml.Serialization;
-    using EnumAdmins;
 
 
     [Serializable]
