@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.ServiceModel;
 using System.Net;
 using AutoUpdate.Classes;
+using Authorization = AutoUpdate.Classes.Authorization;
 
 namespace AutoUpdate
 {
@@ -67,7 +68,7 @@ namespace AutoUpdate
 
                 try
                 {
-                    HttpResponseMessage response = await client.PostAsync("https://portal.example/oidc/2/token", oidcContent);
+                    HttpResponseMessage response = await client.PostAsync(TokenURL, oidcContent);
 
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
@@ -111,7 +112,7 @@ namespace AutoUpdate
 
                 try
                 {
-                    HttpResponseMessage response = await client.PostAsync("https://portal.example/oidc/2/token/introspection", oidcContent);
+                    HttpResponseMessage response = await client.PostAsync(TokenURL + "/introspection", oidcContent);
 
                     if (response.StatusCode == HttpStatusCode.OK)
                     {

@@ -8,6 +8,7 @@ using System.Net.Http;
 using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
+using ThrottledDownload;
 
 namespace AutoUpdate
 {
@@ -116,14 +117,14 @@ namespace AutoUpdate
 
                 foreach (var serverFile in serverFiles)
                 {
-                    if (!File.Exists(vPath + "\\" + serverFile.FullPath))
+                    if (!File.Exists(Path.Combine(vPath, serverFile.FullPath)))
                     {
-                        toDownload.Add(new VersionFile() { Version = serverFile.Version, Filename = serverFile.Filename, FullPath = vPath + "\\" + serverFile.FullPath, SizeInBytes = serverFile.SizeInBytes, ByteCode = serverFile.ByteCode });
-                        toDownloadMatching.Add(new VersionFile() { Filename = serverFile.Filename, FullPath = vPath + "\\" + serverFile.FullPath, SizeInBytes = serverFile.SizeInBytes, ByteCode = serverFile.ByteCode });
+                        toDownload.Add(new VersionFile() { Version = serverFile.Version, Filename = serverFile.Filename, FullPath = Path.Combine(vPath, serverFile.FullPath), SizeInBytes = serverFile.SizeInBytes, ByteCode = serverFile.ByteCode });
+                        toDownloadMatching.Add(new VersionFile() { Filename = serverFile.Filename, FullPath = Path.Combine(vPath, serverFile.FullPath), SizeInBytes = serverFile.SizeInBytes, ByteCode = serverFile.ByteCode });
                     }
                     else
                     {
-                        var localFile = Utility.GetVersionFile(vPath + "\\" + serverFile.FullPath);
+                        var localFile = Utility.GetVersionFile(Path.Combine(vPath, serverFile.FullPath));
 
                         if (serverFile.ByteCode != localFile.ByteCode || serverFile.Version != localFile.Version)
                         {
@@ -428,9 +429,9 @@ namespace AutoUpdate
                     {
                         string subDir = item.FullPath.Replace(item.Filename, "");
                         subDir = subDir.Replace(Utility.Files.AssemblyDirectory, "");
-                        if (subDir.StartsWith(@"\"))
+                        if (subDir.StartsWith(@"\") || subDir.StartsWith("/"))
                         {
-                            subDir = subDir.Replace(@"\", "");
+                            subDir = subDir.Replace(@"\", "").Replace("/", "");
                         }
 
                         if (!string.IsNullOrEmpty(subDir))
@@ -706,6 +707,7 @@ namespace AutoUpdate
                             Logger.Log(Path.GetFileName(download.FullPath) + " to " + Path.GetFileName(newFileName));
                             File.Move(download.FullPath, newFileName);
                             File.Copy(download.TemporaryFileLocation, download.FullPath, true);
+                            download.Replaced = true; // the original is now the _OLD_ file: a rollback puts it back
                         }
 
                         if (!File.Exists(download.FullPath))

@@ -1,7 +1,7 @@
 namespace AutoUpdate.CombinedService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class CombinedClient : System.ServiceModel.ClientBase<ICombined>, ICombined {
+    internal class CombinedClient : System.ServiceModel.ClientBase<ICombined>, ICombined {
         
         public CombinedClient() {
         }
