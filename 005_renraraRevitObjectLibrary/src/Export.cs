@@ -51,7 +51,7 @@ namespace renrara.Revit.ObjectLibrary
                     }
                     else
                     {
-                        Opening currentOpening = exportItem.Openings[i - 1];
+                        ObjectLite.Opening currentOpening = exportItem.Openings[i - 1];
 
                         foreach (var content in excelLayout.Contents)
                         {
@@ -125,7 +125,7 @@ namespace renrara.Revit.ObjectLibrary
             RevitLogger.LogInfo($"Loading Excel File Layout from [{fileLayout}].");
             ObjectLite.Excel.renraraExcel excelLayout = Helper.GetExcelLayoutDocument(fileLayout);
             var exportDoc = new StringBuilder();
-            IOrderedEnumerable<Opening> sortedOpenings = null;
+            IOrderedEnumerable<ObjectLite.Opening> sortedOpenings = null;
             try
             {
                 var propertyFound = typeof(Opening).GetProperty(orderByPropertyName);

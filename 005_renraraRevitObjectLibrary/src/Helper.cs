@@ -20,7 +20,7 @@ namespace renrara.Revit.ObjectLibrary
     static public class Helper
     {
 
-        private static SecureString GetEncryptionKey()
+        public static SecureString GetEncryptionKey()
         {
             SecureString key = new SecureString();
 

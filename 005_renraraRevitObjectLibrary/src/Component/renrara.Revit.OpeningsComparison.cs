@@ -6,6 +6,8 @@ using renrara.Revit.ObjectLite.Exceptions;
 
 namespace renrara.Revit.ObjectLibrary.Component
 {
+    using Opening = renrara.Revit.ObjectLite.Opening;
+
     /// <summary>
     /// Compares two opening documents for changes and builds the difference results.
     /// </summary>
