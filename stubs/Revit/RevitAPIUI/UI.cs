@@ -153,8 +153,10 @@ namespace Autodesk.Revit.UI
         public string Text { get; set; }
         public string LongDescription { get; set; }
 #if NETFRAMEWORK
-        public System.Windows.Media.ImageSource Image { get; set; }
-        public System.Windows.Media.ImageSource LargeImage { get; set; }
+        // kept as object so that ButtonData loads where WPF does not (Mono); only the accessors name ImageSource
+        private object image, largeImage;
+        public System.Windows.Media.ImageSource Image { get { return (System.Windows.Media.ImageSource)image; } set { image = value; } }
+        public System.Windows.Media.ImageSource LargeImage { get { return (System.Windows.Media.ImageSource)largeImage; } set { largeImage = value; } }
 #endif
     }
 
@@ -261,7 +263,8 @@ namespace Autodesk.Revit.UI
     public class DockablePaneProviderData
     {
 #if NETFRAMEWORK
-        public System.Windows.FrameworkElement FrameworkElement { get; set; }
+        private object frameworkElement;
+        public System.Windows.FrameworkElement FrameworkElement { get { return (System.Windows.FrameworkElement)frameworkElement; } set { frameworkElement = value; } }
 #endif
         public DockablePaneState InitialState { get; set; }
         internal string Title { get; set; }
