@@ -378,8 +378,8 @@ namespace renrara.Revit.Plugin
                 RevitLogger.Log("ApplyIronmongeryDetailsToElement()", ex);
 
 
-                Utility.SaveAudit(renrara.Revit.ObjectLite.AccountManagement.RegistrationInfo.UserID, "ERROR: Apply Ironmongery to Element - MSG - "+ ex.Message);
-                Utility.SaveAudit(renrara.Revit.ObjectLite.AccountManagement.RegistrationInfo.UserID, "ERROR: Apply Ironmongery to Element - STACK - " + ex.StackTrace);
+                Utility.SaveAudit(AccountManagement.RegistrationInfo.UserID, "ERROR: Apply Ironmongery to Element - MSG - "+ ex.Message);
+                Utility.SaveAudit(AccountManagement.RegistrationInfo.UserID, "ERROR: Apply Ironmongery to Element - STACK - " + ex.StackTrace);
 
             }
         }

@@ -13,6 +13,7 @@ using System.Text;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using static renrara.Revit.ObjectLite.Reports.JSON.JSONProject;
+using Command_Import = renrara.Revit.Plugin.Commands.Import;
 
 namespace renrara.Revit.Plugin
 {
@@ -364,13 +365,17 @@ namespace renrara.Revit.Plugin
 
             #endregion
     }
+}
 
+namespace renrara.Revit.ObjectLite.Reports.JSON
+{
     public class JSONProject
     {
         public string ProjectName { get; set; }
         public string ISpecID { get; set; }
-        public DateTime CreationDate { get; set; }
+        public string CreationDate { get; set; }
         public string Version { get; set; }
+        public string VersionName { get; set; }
 
         public List<JSONDoor> Doors { get; set; }
         public List<JSONSet> Sets { get; set; }
@@ -394,6 +399,7 @@ namespace renrara.Revit.Plugin
     {
         public string HardwareSet { get; set; }
         public List<JSONComponent> Components { get; set; }
+        public bool HideCode { get; set; }
 
         public JSONSet()
         {

@@ -9,7 +9,7 @@ using System.Reflection;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Windows.Forms;
-using ISpecNetwork;
+using static renrara.Revit.Plugin.renraraNetwork;
 using ICSharpCode.SharpZipLib.Zip;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using renrara.Revit.ObjectLite;
+using renrara.Revit.Management;
 
 namespace renrara.Revit.Plugin
 {

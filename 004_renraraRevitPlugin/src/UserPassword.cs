@@ -1,4 +1,6 @@
 using renrara.Revit.ObjectLite;
+using renrara.Revit.Management;
+using renrara.Revit.Plugin.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -37,7 +39,6 @@ namespace renrara.Revit.Plugin
 		private DevExpress.XtraEditors.CheckEdit chkSpecial;
 		private DevExpress.XtraEditors.CheckEdit chkCapital;
 
-		private BrightIdeasSoftware.CheckStateRenderer checkStateRenderer1;
 
 		public UserPassword()
 		{
@@ -316,7 +317,6 @@ namespace renrara.Revit.Plugin
             chkMinLength = new CheckEdit();
             chkSpecial = new CheckEdit();
             chkCapital = new CheckEdit();
-            checkStateRenderer1 = new BrightIdeasSoftware.CheckStateRenderer();
             ((System.ComponentModel.ISupportInitialize)txtUserPasswordConfirm.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)txtUserPassword.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)txtCurrent.Properties).BeginInit();

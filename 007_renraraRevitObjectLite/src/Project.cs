@@ -137,6 +137,14 @@ namespace renrara.Revit.ObjectLite
         public bool AlwaysShowDetailsPane { get; set; }
         #endregion
 
+        #region DisableAutoUpdate
+        /// <summary>
+        /// Gets or sets whether the add-in's auto-update on Revit shutdown is disabled (kept by the Options form in the registry).
+        /// </summary>
+        [XmlAttribute()]
+        public bool DisableAutoUpdate { get; set; }
+        #endregion
+
         #region ExportExcel
         [XmlAttribute()]
         public bool ExportExcel { get; set; }

@@ -25,6 +25,14 @@ namespace renrara.Revit.ObjectLite
         { }
 
         /// <summary>
+        /// Construct a RevitCategory for a parameter group, by its name and ForgeTypeId string
+        /// </summary>
+        public RevitCategory(string name, string typeID) : base(name, -1, string.Empty)
+        {
+            TypeID = typeID;
+        }
+
+        /// <summary>
         /// Construct a RevitCatetory from a BaseElement
         /// </summary>
         /// <param name="element">Base element containing Name and ElementID</param>
@@ -49,6 +57,12 @@ namespace renrara.Revit.ObjectLite
         /// </summary>
         [XmlAttribute]
         public bool Favourite { get; set; }
+
+        /// <summary>
+        /// The ForgeTypeId string of a parameter group.
+        /// </summary>
+        [XmlAttribute]
+        public string TypeID { get; set; }
     }
 
 }

@@ -1,5 +1,6 @@
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 using renrara.Revit.Plugin.Forms;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;

@@ -6,6 +6,8 @@ using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using OpeningsDocument = renrara.Revit.ObjectLite.OpeningsDocument;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 using renrara.Revit.Plugin.Forms;
 using System;
 using System.Collections.Concurrent;

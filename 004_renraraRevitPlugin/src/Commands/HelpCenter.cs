@@ -3,7 +3,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;
 using renrara.Revit.ObjectLite;
-using renrara.Revit.Plugin.HelpCenter;
 using System.Windows.Forms;
 
 namespace renrara.Revit.Plugin.Commands

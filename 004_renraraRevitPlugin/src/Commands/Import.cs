@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 using renrara.Revit.Plugin.Forms;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
+using OpeningsDocument = renrara.Revit.ObjectLibrary.OpeningsDocument;
 using renrara.Revit.ObjectLite.Hardware;
 using renrara.Revit.Plugin.Forms;
 using System;

@@ -1,5 +1,6 @@
 using Autodesk.Revit.UI;
 using renrara.Revit.ObjectLite;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 using renrara.Revit.ObjectLibrary;
 using System.Windows.Forms;
 

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using _sqlite = System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ComponentManager = Autodesk.Windows.ComponentManager;
 using DevExpress.XtraReports.UI;
-using static renrara.Revit.Plugin.Command_Export;
+using static renrara.Revit.Plugin.Commands.Export;
 using renrara.Revit.ObjectLibrary;
 
 namespace renrara.Revit.Plugin.Forms

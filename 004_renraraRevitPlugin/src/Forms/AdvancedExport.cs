@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using PT.Client;
+using Command_Export = renrara.Revit.Plugin.Commands.Export;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

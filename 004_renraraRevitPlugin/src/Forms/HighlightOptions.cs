@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using renrara.Revit.ObjectLibrary;
 using Autodesk.Revit.DB;
 using renrara.Revit.ObjectLite;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
+using ViewHighlight = renrara.Revit.ObjectLite.ViewHighlight;
 using Color = Autodesk.Revit.DB.Color;
 using View = Autodesk.Revit.DB.View;
 

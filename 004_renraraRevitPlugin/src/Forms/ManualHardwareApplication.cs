@@ -1,6 +1,8 @@
 using renrara.Revit.ObjectLibrary;
 using DevExpress.XtraEditors.Repository;
 using renrara.Revit.ObjectLite;
+using Opening = renrara.Revit.ObjectLite.Opening;
+using OpeningsDocument = renrara.Revit.ObjectLite.OpeningsDocument;
 using renrara.Revit.ObjectLite.Hardware;
 using Autodesk.Revit.UI;
 using System;

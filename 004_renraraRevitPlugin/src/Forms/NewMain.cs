@@ -12,7 +12,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using renrara.Revit.ObjectLite;
-using renraraNetwork;
+using static renrara.Revit.Plugin.renraraNetwork;
 using renrara.Revit.Plugin.Properties;
 
 namespace renrara.Revit.Plugin.Forms

@@ -5,6 +5,10 @@ using Autodesk.Revit.DB.Plumbing;
 using renrara.Revit.Management;
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using OpeningsDocument = renrara.Revit.ObjectLite.OpeningsDocument;
+using RevitCategory = renrara.Revit.ObjectLite.RevitCategory;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
+using Opening = renrara.Revit.ObjectLite.Opening;
 using renrara.Revit.Plugin.Properties;
 using Newtonsoft.Json;
 using System;
@@ -337,7 +341,7 @@ namespace renrara.Revit.Plugin.Forms
                                 if (instanceKey == null) continue;
 
                                 string? id = instanceKey.GetValue("DeviceDesc") as string;
-                                if (!deviceId.Contains(monitorModel, StringComparison.OrdinalIgnoreCase))
+                                if (deviceId.IndexOf(monitorModel, StringComparison.OrdinalIgnoreCase) < 0)
                                     continue;
 
                                 var parameters = instanceKey.OpenSubKey("Device Parameters");
@@ -500,7 +504,7 @@ namespace renrara.Revit.Plugin.Forms
             try
             {
                 workingDoc = new OpeningsDocument();
-                Extraction Ex = new Extraction(this.RevitDoc.Application, RevitDoc, ProjectDetails, false);
+                Extraction Ex = new Extraction(RevitDoc.Application, RevitDoc, ProjectDetails, false);
 
                 RevitLogger.Log("Initialization of Extraction class completed.");
 

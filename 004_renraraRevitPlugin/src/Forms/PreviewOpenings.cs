@@ -13,6 +13,8 @@ using DevExpress.Data;
 
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using OpeningsDocument = renrara.Revit.ObjectLite.OpeningsDocument;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -18,6 +18,8 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using renrara.Revit.ObjectLibrary;
 using renrara.Revit.ObjectLite;
+using OpeningsDocument = renrara.Revit.ObjectLite.OpeningsDocument;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 using renrara.Revit.ObjectLite.Hardware;
 using renrara.Revit.Plugin.Properties;
 using System.Xml.Serialization;

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
+using System.Windows.Forms;
 using UIFramework;
 
 namespace renrara.Revit.Plugin.Forms

@@ -2,7 +2,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using static renrara.Revit.Plugin.Commands.Rename;
 using renrara.Revit.Plugin.Forms;
-using renrara.Revit.ObjectLibrary;
+using RevitHelper = renrara.Revit.ObjectLibrary.RevitHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

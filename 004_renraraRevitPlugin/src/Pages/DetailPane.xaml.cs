@@ -5,6 +5,7 @@ using Autodesk.Revit.UI;
 using System.Windows;
 using System.Windows.Controls;
 using renrara.Revit.ObjectLite;
+using Hardware = renrara.Revit.ObjectLite.Hardware;
 using System.Windows.Forms;
 
 namespace renrara.Revit.Plugin.Pages

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Xml.Serialization;
+using ICSharpCode.SharpZipLib.Zip;
+using Newtonsoft.Json;
+using renrara.Revit.ObjectLite;
+
+namespace renrara.Revit.Plugin
+{
+    /// <summary>
+    /// File helpers: the add-in's folder, version files, exports and zips.
+    /// </summary>
+    internal static class Files
+    {
+        /// <summary>
+        /// The folder of the add-in's assembly.
+        /// </summary>
+        internal static string AssemblyDirectory
+        {
+            get
+            {
+                string codeBase = Assembly.GetExecutingAssembly().Location;
+                return Path.GetDirectoryName(codeBase);
+            }
+        }
+
+        /// <summary>
+        /// Describes a local file as the update service describes its files.
+        /// </summary>
+        internal static VersionFile GetVersionFile(string path)
+        {
+            var file = new VersionFile { Filename = Path.GetFileName(path), FullPath = path };
+            if (!File.Exists(path))
+                return file;
+
+            file.SizeInBytes = new FileInfo(path).Length;
+            file.ByteCode = GetByteCode(File.ReadAllBytes(path));
+            file.Version = FileVersionInfo.GetVersionInfo(path).FileVersion;
+            return file;
+        }
+
+        /// <summary>
+        /// The check value of a file's bytes (as the updater and the update service compute it): the first 8 bytes of its MD5.
+        /// </summary>
+        internal static long GetByteCode(byte[] bytes)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return BitConverter.ToInt64(md5.ComputeHash(bytes), 0);
+            }
+        }
+
+        internal static bool SerializeAndSaveJSON<T>(T item, string fileName)
+        {
+            try
+            {
+                File.WriteAllText(fileName, JsonConvert.SerializeObject(item, Newtonsoft.Json.Formatting.Indented));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                RevitLogger.Log($"SerializeAndSaveJSON({fileName})", ex);
+                return false;
+            }
+        }
+
+        internal static bool SerializeAndSaveXML<T>(T item, string fileName)
+        {
+            try
+            {
+                using (StreamWriter writer = new StreamWriter(fileName))
+                {
+                    new XmlSerializer(typeof(T)).Serialize(writer, item);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                RevitLogger.Log($"SerializeAndSaveXML({fileName})", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes the openings into an Excel file laid out by renraraExcel.xml beside the add-in.
+        /// </summary>
+        internal static bool CreateExcelExportFile(ObjectLite.OpeningsDocument openingsDocument, string fileName)
+        {
+            try
+            {
+                string layout = Path.Combine(AssemblyDirectory, "renraraExcel.xml");
+                renrara.Revit.ObjectLibrary.Export.ExportOpenings(layout, fileName, new renrara.Revit.ObjectLibrary.OpeningsDocument(openingsDocument));
+                return File.Exists(fileName);
+            }
+            catch (Exception ex)
+            {
+                RevitLogger.Log($"CreateExcelExportFile({fileName})", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Loads a bitmap without keeping its file locked.
+        /// </summary>
+        internal static Bitmap LoadBitmapNolock(string path)
+        {
+            using (var stream = new MemoryStream(File.ReadAllBytes(path)))
+            using (var image = Image.FromStream(stream))
+            {
+                return new Bitmap(image);
+            }
+        }
+
+        /// <summary>
+        /// A product code usable as a file name.
+        /// </summary>
+        internal static string GetValidProductCodeForFile(string productCode)
+        {
+            string result = productCode ?? string.Empty;
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                result = result.Replace(c, '_');
+            }
+            return result.Replace('/', '_').Replace('\\', '_');
+        }
+
+        internal static bool AnnoyingEmptyFunction()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Extracts a zip archive into a folder.
+        /// </summary>
+        internal static void ExtractZipFile(Stream archive, string password, string outFolder)
+        {
+            using (ZipFile zipFile = new ZipFile(archive))
+            {
+                if (!string.IsNullOrEmpty(password))
+                    zipFile.Password = password;
+
+                foreach (ZipEntry entry in zipFile)
+                {
+                    if (!entry.IsFile)
+                        continue;
+
+                    string fullZipToPath = Path.GetFullPath(Path.Combine(outFolder, entry.Name));
+                    if (!fullZipToPath.StartsWith(Path.GetFullPath(outFolder)))
+                        continue;
+
+                    Directory.CreateDirectory(Path.GetDirectoryName(fullZipToPath));
+                    using (Stream zipStream = zipFile.GetInputStream(entry))
+                    using (FileStream streamWriter = File.Create(fullZipToPath))
+                    {
+                        zipStream.CopyTo(streamWriter);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Zips the files, each by its name, into a new archive.
+        /// </summary>
+        internal static void CreateZipFile(List<string> files, string password, string zipFileName)
+        {
+            using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipFileName)))
+            {
+                if (!string.IsNullOrEmpty(password))
+                    zipStream.Password = password;
+
+                foreach (string file in files)
+                {
+                    var entry = new ZipEntry(Path.GetFileName(file)) { DateTime = File.GetLastWriteTime(file), Size = new FileInfo(file).Length };
+                    zipStream.PutNextEntry(entry);
+                    using (FileStream source = File.OpenRead(file))
+                    {
+                        source.CopyTo(zipStream);
+                    }
+                    zipStream.CloseEntry();
+                }
+            }
+        }
+    }
+}
