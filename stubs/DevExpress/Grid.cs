@@ -704,6 +704,14 @@ namespace DevExpress.XtraGrid.Views.Base
                 };
                 grid.CellFormatting += (s, e) => { if (e.RowIndex >= 0) View(grid)?.StyleRow(e.RowIndex, e.CellStyle); };
                 grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) View(grid)?.RaiseDoubleClick(); };
+                grid.ColumnHeaderMouseClick += (s, e) =>
+                {
+                    // The check-box column's header checks all rows, or clears them when all are checked.
+                    var view = View(grid);
+                    if (view == null || !view.hasSelector || e.ColumnIndex != 0) return;
+                    if (view.GetSelectedRows().Length == view.DataRowCount) view.ClearSelection();
+                    else view.SelectAll();
+                };
                 grid.DataError += (s, e) => e.ThrowException = false;
                 grid.CurrentCellChanged += (s, e) =>
                 {
