@@ -135,7 +135,7 @@ namespace renrara.Revit.Plugin
         /// <summary>
         /// The .resx images are read through System.Resources.Extensions 4.0.0.0; the one beside the add-in is 8.0.0.0.
         /// </summary>
-        private static void ResolveResourceExtensions()
+        internal static void ResolveResourceExtensions()
         {
             AppDomain.CurrentDomain.AssemblyResolve -= ResolveResourceExtensions;
             AppDomain.CurrentDomain.AssemblyResolve += ResolveResourceExtensions;
