@@ -1285,6 +1285,7 @@ namespace renrara.Revit.Plugin.Forms
                 #region Cat Selection
 
                 this.SelectedDoorCategories = RevitHelper.ConvertLongCategoriesToObjectForType(ProjectDetails!, RevitDoc!, true);
+                this.SelectedWindowCategories = RevitHelper.ConvertLongCategoriesToObjectForType(ProjectDetails!, RevitDoc!, false);
 
                 string str = "Opening Categories (";
                 foreach (var cat in this.SelectedDoorCategories)
