@@ -176,6 +176,7 @@ namespace renrara.Revit.Plugin
 
                     Stopwatch watch = Stopwatch.StartNew();
                     long total = 0;
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
                     using (Stream source = await response.Content.ReadAsStreamAsync())
                     using (FileStream target = new FileStream(file, FileMode.Create, FileAccess.Write))
                     {
