@@ -110,7 +110,7 @@ namespace renrara.Revit.Plugin.Commands
                             {
                                 if (form.SelectedSpecifier != null)
                                 {
-                                    if (AccountManagement.RegistrationInfo?.SpecifierID != form.SelectedSpecifier.UserID)
+                                    if (oldReg.SpecifierID != form.SelectedSpecifier.UserID)
                                     {
                                         AccountManagement.RegistrationInfo.SpecifierID = form.SelectedSpecifier.UserID;
                                         AccountManagement.RegistrationInfo.SpecifierName = form.SelectedSpecifier.FirstNames;
