@@ -3,6 +3,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;
 using renrara.Revit.ObjectLite;
+using HelpCenterHome = renrara.Revit.Plugin.HelpCenter;
 using System.Windows.Forms;
 
 namespace renrara.Revit.Plugin.Commands
