@@ -1,6 +1,4 @@
-using System;
 using System.Diagnostics;
-using System.Reflection;
 using DevExpress.XtraEditors;
 using renrara.Revit.ObjectLite;
 
@@ -15,16 +13,22 @@ namespace renrara.Revit.Plugin.Forms
         {
             InitializeComponent();
 
-            Assembly plugin = typeof(About).Assembly;
-            lblVersion.Text = "Version " + FileVersionInfo.GetVersionInfo(plugin.Location).FileVersion;
+            lblVersion.Text = "Version " + FileVersionInfo.GetVersionInfo(typeof(About).Assembly.Location).FileVersion;
 
-            // the access gate lets only a registered user open this window
+            // About is open to every user (AccessManagement's default), registered or not
             Registration registration = AccountManagement.RegistrationInfo;
-            lblRegistration.Text = $"Registered to: {registration.FirstName} {registration.LastName}\n" +
-                $"E-mail: {registration.EmailAddress}\n" +
-                $"Practice: {registration.Practice}\n" +
-                $"Country: {registration.CountryName}\n" +
-                $"User ID: {registration.UserID}";
+            if (AccountManagement.IsRegistrationValid(registration))
+            {
+                lblRegistration.Text = $"Registered to: {registration.FirstName} {registration.LastName}\n" +
+                    $"E-mail: {registration.EmailAddress}\n" +
+                    $"Practice: {registration.Practice}\n" +
+                    $"Country: {registration.CountryName}\n" +
+                    $"User ID: {registration.UserID}";
+            }
+            else
+            {
+                lblRegistration.Text = "Not registered.";
+            }
         }
     }
 }

@@ -45,38 +45,39 @@ namespace renrara.Revit.Plugin.Forms
             Rectangle area = pnlDrawing.ClientRectangle;
             g.Clear(Color.White);
 
-            // The wall runs left to right, a door's width of wall either side of the opening; all lengths in mm.
-            double wallLength = door.WidthMm * 3;
+            // The wall runs left to right, half a door's width of wall either side of the opening; all lengths in mm.
+            double wallLength = door.WidthMm * 2;
             double thickness = door.WallThicknessMm;
-            float scale = (float)Math.Min((area.Width - 80) / wallLength, (area.Height - 140) / Math.Max(thickness, 1));
+            float scale = (float)Math.Min((area.Width - 200) / wallLength, (area.Height - 140) / Math.Max(thickness, 1));
             float left = (area.Width - (float)wallLength * scale) / 2;
             float top = (area.Height - (float)thickness * scale) / 2;
             float width = (float)door.WidthMm * scale;
+            float stub = width / 2;
             float depth = (float)thickness * scale;
 
             using (var wallBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, Color.Black, Color.LightGray))
             {
-                g.FillRectangle(wallBrush, left, top, width, depth);
-                g.FillRectangle(wallBrush, left + 2 * width, top, width, depth);
+                g.FillRectangle(wallBrush, left, top, stub, depth);
+                g.FillRectangle(wallBrush, left + stub + width, top, stub, depth);
             }
-            g.DrawRectangle(Pens.Black, left, top, width, depth);
-            g.DrawRectangle(Pens.Black, left + 2 * width, top, width, depth);
+            g.DrawRectangle(Pens.Black, left, top, stub, depth);
+            g.DrawRectangle(Pens.Black, left + stub + width, top, stub, depth);
 
             // The leaf, closed in the opening.
-            g.DrawRectangle(Pens.SaddleBrown, left + width, top + depth / 2 - 2, width, 4);
+            g.DrawRectangle(Pens.SaddleBrown, left + stub, top + depth / 2 - 2, width, 4);
 
             // Dimensions: the door's width above the wall, the wall's thickness beside it.
             float dimY = top - 30;
-            g.DrawLine(Pens.Blue, left + width, dimY, left + 2 * width, dimY);
-            g.DrawLine(Pens.Blue, left + width, dimY - 5, left + width, top);
-            g.DrawLine(Pens.Blue, left + 2 * width, dimY - 5, left + 2 * width, top);
-            g.DrawString($"{door.WidthMm:F0} mm", Font, Brushes.Blue, left + 1.5f * width - 25, dimY - 18);
+            g.DrawLine(Pens.Blue, left + stub, dimY, left + stub + width, dimY);
+            g.DrawLine(Pens.Blue, left + stub, dimY - 5, left + stub, top);
+            g.DrawLine(Pens.Blue, left + stub + width, dimY - 5, left + stub + width, top);
+            g.DrawString($"{door.WidthMm:F0} mm", Font, Brushes.Blue, left + stub + width / 2 - 25, dimY - 18);
 
-            float dimX = left + 3 * width + 15;
+            float dimX = left + 2 * width + 15;
             g.DrawLine(Pens.Blue, dimX, top, dimX, top + depth);
             g.DrawLine(Pens.Blue, dimX - 5, top, dimX + 5, top);
             g.DrawLine(Pens.Blue, dimX - 5, top + depth, dimX + 5, top + depth);
-            g.DrawString($"{thickness:F0} mm", Font, Brushes.Blue, dimX - 60, top + depth + 5);
+            g.DrawString($"{thickness:F0} mm", Font, Brushes.Blue, dimX + 8, top + depth / 2 - 7);
 
             g.DrawString($"{door.Mark}   {door.FamilyName} : {door.TypeName}   {door.WidthMm:F0} x {door.HeightMm:F0} mm\n" +
                 $"Wall: {door.WallTypeName}, {thickness:F0} mm", Font, Brushes.Black, 10, area.Height - 40);
