@@ -653,7 +653,7 @@ namespace renrara.Revit.Plugin.Forms
 
                                 try
                                 {
-                                    List<Parameter> ps = new List<Parameter>(door.GetParameters(Project.IronmongeryParameterName));
+                                    List<Parameter> ps = new List<Parameter>(door.GetParameters(Project.HardwareSetParameterName));
                                     if (ps != null && ps.Count > 0)
                                     {
                                         fpk = ps[0]?.AsString();
