@@ -84,6 +84,14 @@ namespace Autodesk.Revit.UI
 
         public void CreateRibbonTab(string tabName) { Ribbon.CreateTab(tabName); }
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName) { return Ribbon.CreatePanel(tabName, panelName); }
+
+        /// <summary>Raised when the selection of a document of this application changes.</summary>
+        public event EventHandler<Events.SelectionChangedEventArgs> SelectionChanged;
+
+        internal void OnSelectionChanged(UIDocument document)
+        {
+            SelectionChanged?.Invoke(this, new Events.SelectionChangedEventArgs(document.Document, document.Selection.GetElementIds()));
+        }
     }
 
     public class UIControlledApplication
@@ -100,6 +108,7 @@ namespace Autodesk.Revit.UI
         public Ribbon Ribbon { get { return ui.Ribbon; } }
         public void CreateRibbonTab(string tabName) { ui.CreateRibbonTab(tabName); }
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName) { return ui.CreateRibbonPanel(tabName, panelName); }
+        public event EventHandler<Events.SelectionChangedEventArgs> SelectionChanged { add { ui.SelectionChanged += value; } remove { ui.SelectionChanged -= value; } }
 
         public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
         {
@@ -118,7 +127,7 @@ namespace Autodesk.Revit.UI
         {
             Application = application;
             Document = document;
-            Selection = new Selection.Selection();
+            Selection = new Selection.Selection(() => application?.OnSelectionChanged(this));
         }
 
         public UIApplication Application { get; private set; }
@@ -314,8 +323,21 @@ namespace Autodesk.Revit.UI.Selection
     public class Selection
     {
         private readonly List<ElementId> ids = new List<ElementId>();
+        private readonly Action changed;
+        public Selection() { }
+        internal Selection(Action changed) { this.changed = changed; }
         public ICollection<ElementId> GetElementIds() { return ids.ToList(); }
-        public void SetElementIds(ICollection<ElementId> elementIds) { ids.Clear(); ids.AddRange(elementIds); }
+        public void SetElementIds(ICollection<ElementId> elementIds) { ids.Clear(); ids.AddRange(elementIds); changed?.Invoke(); }
     }
 }
-namespace Autodesk.Revit.UI.Events { internal static class NamespacePlaceholder { } }
+namespace Autodesk.Revit.UI.Events
+{
+    public class SelectionChangedEventArgs : EventArgs
+    {
+        private readonly Document document;
+        private readonly ICollection<ElementId> ids;
+        internal SelectionChangedEventArgs(Document document, ICollection<ElementId> ids) { this.document = document; this.ids = ids; }
+        public Document GetDocument() { return document; }
+        public ISet<ElementId> GetSelectedElements() { return new HashSet<ElementId>(ids); }
+    }
+}
