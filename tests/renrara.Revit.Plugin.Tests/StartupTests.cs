@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Autodesk.Revit.UI;
 using renrara.Revit.ObjectLite;
@@ -25,6 +26,8 @@ namespace renrara.Revit.Plugin.Tests
             Services.APIURL = null;
             renraraPlugin.LoggedOnUser = null;
             renraraPlugin.Agreements = new List<RegistrationAgreement>();
+            // the add-in asks the countries once a session; each test class has a service of its own
+            typeof(AccountManagement).GetField("_Countries", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>The command classes of 004_renraraRevitPlugin/src/Commands/*.cs, as written there (built or not).</summary>
@@ -70,6 +73,12 @@ namespace renrara.Revit.Plugin.Tests
             Assert.True(buttons.Single(b => b.Name == "Export").Visible);
             Assert.False(buttons.Single(b => b.Name == "Import").Visible);
             Assert.Null(renraraPlugin.LoggedOnUser);
+
+            // after the start the .resx images load (under Mono through the System.Resources.Extensions redirect)
+            using (var image = renraraPlugin.GetImage("Export"))
+                Assert.Equal(32, image.Width);
+            using (var form = new VersionCompare())
+                Assert.NotNull(form.IconOptions.Image);
         }
 
         [Fact]
