@@ -9,8 +9,8 @@ namespace Renrara.Revit.Bootstrap
 
     public sealed class BootstrapApplication : IExternalApplication
     {
-        private const string Net8PayloadRelativePath = @"..\BIM App 2025\renrara.Revit.Plugin.dll";
-        private const string Net10PayloadRelativePath = @"..\BIM App 2027\renrara.Revit.Plugin.dll";
+        private const string Net8PayloadRelativePath = "../BIM App 2025/renrara.Revit.Plugin.dll";
+        private const string Net10PayloadRelativePath = "../BIM App 2027/renrara.Revit.Plugin.dll";
         private const string PayloadApplicationTypeName = "renrara.Revit.Plugin.renraraPlugin";
         private static readonly HashSet<string> TrustedPlatformAssemblyNames = CreateTrustedPlatformAssemblyNameSet();
 
