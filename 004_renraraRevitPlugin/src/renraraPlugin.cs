@@ -143,9 +143,9 @@ namespace renrara.Revit.Plugin
 
         private static Assembly ResolveResourceExtensions(object sender, ResolveEventArgs args)
         {
-            return new AssemblyName(args.Name).Name == "System.Resources.Extensions"
-                ? typeof(System.Resources.Extensions.DeserializingResourceReader).Assembly
-                : null;
+            // the copy beside the add-in answers for the version that the resources name; loaded by path, so a failed load can't come back here
+            string path = Path.Combine(Path.GetDirectoryName(typeof(renraraPlugin).Assembly.Location), "System.Resources.Extensions.dll");
+            return new AssemblyName(args.Name).Name == "System.Resources.Extensions" && File.Exists(path) ? Assembly.LoadFrom(path) : null;
         }
 
         private static void RefreshUserAccess()
