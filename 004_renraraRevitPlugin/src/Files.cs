@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using renrara.Revit.ObjectLite;
 
 namespace renrara.Revit.Plugin
@@ -87,15 +90,37 @@ namespace renrara.Revit.Plugin
         }
 
         /// <summary>
-        /// Writes the openings into an Excel file laid out by renraraExcel.xml beside the add-in.
+        /// Writes the openings into an Excel sheet: a row per opening (element ID, GUID, name) and a column per parameter they hold.
         /// </summary>
         internal static bool CreateExcelExportFile(ObjectLite.OpeningsDocument openingsDocument, string fileName)
         {
             try
             {
-                string layout = Path.Combine(AssemblyDirectory, "renraraExcel.xml");
-                renrara.Revit.ObjectLibrary.Export.ExportOpenings(layout, fileName, new renrara.Revit.ObjectLibrary.OpeningsDocument(openingsDocument));
-                return File.Exists(fileName);
+                List<string> names = openingsDocument.Openings.Where(o => o.Parameters != null).SelectMany(o => o.Parameters).Select(p => p.RevitParameterName).Distinct().ToList();
+                List<string> columns = new List<string> { "Element ID", "GUID", "Name" }.Concat(names).ToList();
+
+                XSSFWorkbook workbook = new XSSFWorkbook();
+                ISheet sheet = workbook.CreateSheet("Openings");
+                IRow header = sheet.CreateRow(0);
+                for (int c = 0; c < columns.Count; c++)
+                    header.CreateCell(c).SetCellValue(columns[c]);
+
+                for (int r = 0; r < openingsDocument.Openings.Count; r++)
+                {
+                    ObjectLite.Opening opening = openingsDocument.Openings[r];
+                    IRow row = sheet.CreateRow(r + 1);
+                    row.CreateCell(0).SetCellValue(opening.ElementID);
+                    row.CreateCell(1).SetCellValue(opening.GUID);
+                    row.CreateCell(2).SetCellValue(opening.Name);
+                    for (int c = 0; c < names.Count; c++)
+                        row.CreateCell(c + 3).SetCellValue(opening.Parameters?[names[c]]?.ParameterValue ?? string.Empty);
+                }
+
+                using (FileStream stream = File.Create(fileName))
+                {
+                    workbook.Write(stream);
+                }
+                return true;
             }
             catch (Exception ex)
             {

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Autodesk.Revit.UI;
+using ICSharpCode.SharpZipLib.Zip;
+using Newtonsoft.Json;
+using NPOI.XSSF.UserModel;
+using renrara.Revit.ObjectLite;
+using renrara.Revit.Plugin.Forms;
+using Xunit;
+using Export = renrara.Revit.Plugin.Commands.Export;
+
+namespace renrara.Revit.Plugin.Tests
+{
+    /// <summary>
+    /// The Export command on a copy of the sample model: openings and parameters chosen in its wizard, written to Excel,
+    /// JSON and XML as SaveExportLocally does, and sent to the web-service stand-in by SendExportToServer.
+    /// </summary>
+    public class ExportTests : IClassFixture<StandInService>, IDisposable
+    {
+        private readonly StandInService service;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "renrara-004-tests", Guid.NewGuid().ToString("N"));
+        private readonly UIDocument doc;
+        private readonly Project project;
+
+        public ExportTests(StandInService service)
+        {
+            this.service = service;
+            Directory.CreateDirectory(folder);
+            string model = Path.Combine(folder, "SampleModel.xml");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "SampleModel.xml"), model);
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "SampleLink.xml"), Path.Combine(folder, "SampleLink.xml"));
+            doc = new UIApplication(new Autodesk.Revit.ApplicationServices.Application("2025.0")).OpenAndActivateDocument(model);
+
+            // as Export.Execute does before it shows the wizard
+            Export.RevitApp = doc.Application;
+            Export.RevitDoc = doc;
+            project = ProjectManagement.InitializeProject(doc);
+            Export.RefreshExtraction(project);
+        }
+
+        public void Dispose()
+        {
+            try { File.Delete(Path.Combine(ProjectManagement.ProjectsFolder, project.GUID + ".xml")); } catch (IOException) { }
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>The wizard with D101 and W101 chosen and the parameters Mark and Comments, finished with Export.</summary>
+        private ExportOptionWizard ChooseInWizard()
+        {
+            var wizard = new ExportOptionWizard(doc, project, true);
+            wizard.Show();
+            var openings = (CheckedListBox)wizard.Controls.Find("clbOpenings", true)[0];
+            var parameters = (CheckedListBox)wizard.Controls.Find("clbParameters", true)[0];
+            for (int i = 0; i < openings.Items.Count; i++)
+                openings.SetItemChecked(i, openings.Items[i].ToString().StartsWith("D101 ") || openings.Items[i].ToString().StartsWith("W101 "));
+            for (int i = 0; i < parameters.Items.Count; i++)
+                parameters.SetItemChecked(i, parameters.Items[i].ToString().StartsWith("Mark (") || parameters.Items[i].ToString().StartsWith("Comments ("));
+            ((Button)wizard.Controls.Find("btnOK", true)[0]).PerformClick();
+            Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            return wizard;
+        }
+
+        [Fact]
+        public void Export_WritesTheChosenOpeningsAndParameters_ToExcelJsonAndXml()
+        {
+            var openingsDocument = new OpeningsDocument { ProjectDetails = project, DocumentDate = DateTime.Now };
+            using (ExportOptionWizard wizard = ChooseInWizard())
+            {
+                openingsDocument.Openings = wizard.SelectedOpenings;
+                Assert.Equal(new[] { "Comments", "Mark" }, wizard.SelectedParameters.Select(p => p.Definition.Name).OrderBy(n => n));
+            }
+
+            // what SaveExportLocally makes of them
+            var exported = openingsDocument.Openings.Select(o => new ExportedOpening { ElementID = o.ElementID, GUID = o.GUID, Name = o.Name, Data = o.Parameters }).ToList();
+            string xlsx = Path.Combine(folder, "export.xlsx"), json = Path.Combine(folder, "export.json"), xml = Path.Combine(folder, "export.xml");
+            Assert.True(Files.CreateExcelExportFile(openingsDocument, xlsx));
+            Assert.True(Files.SerializeAndSaveJSON(exported, json));
+            Assert.True(Files.SerializeAndSaveXML(exported, xml));
+
+            List<ExportedOpening> fromJson = JsonConvert.DeserializeObject<List<ExportedOpening>>(File.ReadAllText(json));
+            List<ExportedOpening> fromXml;
+            using (var reader = new StreamReader(xml))
+                fromXml = (List<ExportedOpening>)new XmlSerializer(typeof(List<ExportedOpening>)).Deserialize(reader);
+            foreach (var read in new[] { fromJson, fromXml })
+            {
+                Assert.Equal(new long[] { 100, 104 }, read.Select(o => o.ElementID).OrderBy(id => id));
+                ExportedOpening d101 = read.Single(o => o.ElementID == 100);
+                Assert.Equal(new[] { "Comments", "Mark" }, d101.Data.Select(p => p.RevitParameterName).OrderBy(n => n));
+                Assert.Equal("D101", d101.Data["Mark"].ParameterValue);
+                Assert.Equal("Office entrance", d101.Data["Comments"].ParameterValue);
+            }
+
+            using (var stream = File.OpenRead(xlsx))
+            {
+                var sheet = new XSSFWorkbook(stream).GetSheetAt(0);
+                var header = Enumerable.Range(0, sheet.GetRow(0).LastCellNum).Select(c => sheet.GetRow(0).GetCell(c).StringCellValue).ToList();
+                Assert.Equal(3, sheet.LastRowNum + 1);
+                var d101 = Enumerable.Range(1, 2).Select(r => sheet.GetRow(r)).Single(row => row.GetCell(header.IndexOf("Mark")).StringCellValue == "D101");
+                Assert.Equal("Office entrance", d101.GetCell(header.IndexOf("Comments")).StringCellValue);
+                Assert.DoesNotContain("Door Material", header);
+            }
+        }
+    }
+}
