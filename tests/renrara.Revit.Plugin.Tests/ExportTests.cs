@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -104,6 +105,56 @@ namespace renrara.Revit.Plugin.Tests
                 Assert.Equal("Office entrance", d101.GetCell(header.IndexOf("Comments")).StringCellValue);
                 Assert.DoesNotContain("Door Material", header);
             }
+        }
+
+        /// <summary>Keeps what a BackgroundWorker posts back when it completes (the command's completion handler shows a WPF
+        /// message box, which cannot load under Mono).</summary>
+        private sealed class CompletionContext : SynchronizationContext
+        {
+            public readonly ManualResetEventSlim Posted = new ManualResetEventSlim();
+            public object State;
+            public override void Post(SendOrPostCallback d, object state) { State = state; Posted.Set(); }
+        }
+
+        [Fact]
+        public void Send_ZipsTheJsonWithTheFloorPlans_AndTheServiceStoresIt()
+        {
+            Registration user = AccountTests.NewRegistration(service.Country, "export@example.test", "Secret#1");
+            Assert.True(AccountManagement.SaveRegistration(user));
+            var openingsDocument = new OpeningsDocument { ProjectDetails = project, DocumentDate = DateTime.Now };
+            using (ExportOptionWizard wizard = ChooseInWizard())
+                openingsDocument.Openings = wizard.SelectedOpenings;
+            project.FloorPlanZipFilename = Path.Combine(folder, "plans.zip");
+            File.WriteAllText(Path.Combine(folder, "plan.txt"), "Level 1");
+            Files.CreateZipFile(new List<string> { Path.Combine(folder, "plan.txt") }, "", project.FloorPlanZipFilename);
+
+            SynchronizationContext previous = SynchronizationContext.Current;
+            var context = new CompletionContext();
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                var send = typeof(Export).GetMethod("SendExportToServer", BindingFlags.NonPublic | BindingFlags.Static);
+                Assert.Equal(Result.Succeeded, send.Invoke(null, new object[] { project, openingsDocument }));
+                Assert.True(context.Posted.Wait(TimeSpan.FromSeconds(60)));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+            Assert.Null(((System.ComponentModel.RunWorkerCompletedEventArgs)context.State).Error);
+
+            string hash = Project.CreateHash(user.UserID, project);
+            string sent = Directory.GetDirectories(Path.Combine(service.DataFolder, "exports", user.UserID.ToString())).Single();
+            using (var zip = new ZipFile(Path.Combine(sent, "export.zip")))
+            {
+                Assert.Equal(new[] { hash + "-FloorPlans.zip", hash + ".json" }, zip.Cast<ZipEntry>().Select(e => e.Name).OrderBy(n => n, StringComparer.Ordinal));
+                using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry(hash + ".json"))))
+                {
+                    var received = Newtonsoft.Json.Linq.JObject.Parse(reader.ReadToEnd());
+                    Assert.Equal(new[] { "D101", "W101" }, received["Openings"].Select(o => (string)o["Parameters"].Single(p => (string)p["RevitParameterName"] == "Mark")["ParameterValue"]).OrderBy(m => m));
+                }
+            }
+            Assert.Contains(project.GUID, File.ReadAllText(Path.Combine(sent, "project.xml")));
         }
     }
 }
