@@ -854,7 +854,7 @@ namespace renrara.Revit.ObjectLibrary
                                     else
                                     {
                                         var lInnerTypeParamValues = ExtractParameterValues(doc, innerTypeParametersList);
-                                        foundParameter.InnerParameters.AddRange(lInnerTypeParamValues);
+                                        foundParameter.InnerParameters = lInnerTypeParamValues;
                                         TypeParamValues.Add(lInnerHostTypeElementID.IntegerValue, lInnerTypeParamValues);
                                     }
                                 }

@@ -60,7 +60,7 @@ namespace renrara.Revit.Plugin.Tests
             for (int i = 0; i < openings.Items.Count; i++)
                 openings.SetItemChecked(i, openings.Items[i].ToString().StartsWith("D101 ") || openings.Items[i].ToString().StartsWith("W101 "));
             for (int i = 0; i < parameters.Items.Count; i++)
-                parameters.SetItemChecked(i, parameters.Items[i].ToString().StartsWith("Mark (") || parameters.Items[i].ToString().StartsWith("Comments ("));
+                parameters.SetItemChecked(i, parameters.Items[i].ToString().StartsWith("Mark (") || parameters.Items[i].ToString().StartsWith("Comments (") || parameters.Items[i].ToString().StartsWith("Level ("));
             ((Button)wizard.Controls.Find("btnOK", true)[0]).PerformClick();
             Assert.Equal(DialogResult.OK, wizard.DialogResult);
             return wizard;
@@ -73,7 +73,7 @@ namespace renrara.Revit.Plugin.Tests
             using (ExportOptionWizard wizard = ChooseInWizard())
             {
                 openingsDocument.Openings = wizard.SelectedOpenings;
-                Assert.Equal(new[] { "Comments", "Mark" }, wizard.SelectedParameters.Select(p => p.Definition.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Comments", "Level", "Mark" }, wizard.SelectedParameters.Select(p => p.Definition.Name).OrderBy(n => n));
             }
 
             // what SaveExportLocally makes of them
@@ -91,7 +91,7 @@ namespace renrara.Revit.Plugin.Tests
             {
                 Assert.Equal(new long[] { 100, 104 }, read.Select(o => o.ElementID).OrderBy(id => id));
                 ExportedOpening d101 = read.Single(o => o.ElementID == 100);
-                Assert.Equal(new[] { "Comments", "Mark" }, d101.Data.Select(p => p.RevitParameterName).OrderBy(n => n));
+                Assert.Equal(new[] { "Comments", "Level", "Mark" }, d101.Data.Select(p => p.RevitParameterName).OrderBy(n => n));
                 Assert.Equal("D101", d101.Data["Mark"].ParameterValue);
                 Assert.Equal("Office entrance", d101.Data["Comments"].ParameterValue);
             }
@@ -116,18 +116,9 @@ namespace renrara.Revit.Plugin.Tests
             public override void Post(SendOrPostCallback d, object state) { State = state; Posted.Set(); }
         }
 
-        [Fact]
-        public void Send_ZipsTheJsonWithTheFloorPlans_AndTheServiceStoresIt()
+        /// <summary>Export.SendExportToServer, and what its worker reports when done.</summary>
+        private System.ComponentModel.RunWorkerCompletedEventArgs Send(OpeningsDocument openingsDocument)
         {
-            Registration user = AccountTests.NewRegistration(service.Country, "export@example.test", "Secret#1");
-            Assert.True(AccountManagement.SaveRegistration(user));
-            var openingsDocument = new OpeningsDocument { ProjectDetails = project, DocumentDate = DateTime.Now };
-            using (ExportOptionWizard wizard = ChooseInWizard())
-                openingsDocument.Openings = wizard.SelectedOpenings;
-            project.FloorPlanZipFilename = Path.Combine(folder, "plans.zip");
-            File.WriteAllText(Path.Combine(folder, "plan.txt"), "Level 1");
-            Files.CreateZipFile(new List<string> { Path.Combine(folder, "plan.txt") }, "", project.FloorPlanZipFilename);
-
             SynchronizationContext previous = SynchronizationContext.Current;
             var context = new CompletionContext();
             SynchronizationContext.SetSynchronizationContext(context);
@@ -141,7 +132,22 @@ namespace renrara.Revit.Plugin.Tests
             {
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
-            Assert.Null(((System.ComponentModel.RunWorkerCompletedEventArgs)context.State).Error);
+            return (System.ComponentModel.RunWorkerCompletedEventArgs)context.State;
+        }
+
+        [Fact]
+        public void Send_ZipsTheJsonWithTheFloorPlans_AndTheServiceStoresIt()
+        {
+            Registration user = AccountTests.NewRegistration(service.Country, "export@example.test", "Secret#1");
+            Assert.True(AccountManagement.SaveRegistration(user));
+            var openingsDocument = new OpeningsDocument { ProjectDetails = project, DocumentDate = DateTime.Now };
+            using (ExportOptionWizard wizard = ChooseInWizard())
+                openingsDocument.Openings = wizard.SelectedOpenings;
+            project.FloorPlanZipFilename = Path.Combine(folder, "plans.zip");
+            File.WriteAllText(Path.Combine(folder, "plan.txt"), "Level 1");
+            Files.CreateZipFile(new List<string> { Path.Combine(folder, "plan.txt") }, "", project.FloorPlanZipFilename);
+
+            Assert.Null(Send(openingsDocument).Error);
 
             string hash = Project.CreateHash(user.UserID, project);
             string sent = Directory.GetDirectories(Path.Combine(service.DataFolder, "exports", user.UserID.ToString())).Single();
@@ -155,6 +161,24 @@ namespace renrara.Revit.Plugin.Tests
                 }
             }
             Assert.Contains(project.GUID, File.ReadAllText(Path.Combine(sent, "project.xml")));
+        }
+
+        [Fact]
+        public void Send_WhenTheServiceCannotBeReached_TheWorkerReportsTheError()
+        {
+            Assert.True(AccountManagement.SaveRegistration(AccountTests.NewRegistration(service.Country, "unsent@example.test", "Secret#1")));
+            var openingsDocument = new OpeningsDocument { ProjectDetails = project, DocumentDate = DateTime.Now, Openings = new List<Opening> { new Opening { Mark = "D101", ElementID = 100 } } };
+            Services.CombinedAddress = new System.ServiceModel.EndpointAddress("http://127.0.0.1:1/Combined.svc");
+            try
+            {
+                // the command's completion handler then tells the user and offers the local save
+                Assert.NotNull(Send(openingsDocument).Error);
+            }
+            finally
+            {
+                Services.CombinedAddress = null;
+                Services.SetServiceURL(service.Country);
+            }
         }
     }
 }
