@@ -177,6 +177,7 @@ namespace renrara.Revit.Plugin
                                 {
                                     op.HardwareSetNo = json.Doors[i].HardwareSet;
                                     op.DoorURL = json.Doors[i].DoorURL;
+                                    op.Comments = json.Doors[i].renraraComments;
                                     op.HardwareSet = ImportedHardware.HardwareSets.Find(hw => hw.IronmongeryType == op.HardwareSetNo);
                                     string ironmongery = string.Empty;
                                     if (op.HardwareSet == null) op.HardwareSet = new ObjectLite.Hardware.HardwareSet();

@@ -84,7 +84,7 @@ namespace renrara.Revit.Plugin.Commands
                 try
                 {
                     RevitLogger.Log("Initializing Import Form");
-                    using (var io = new ImportOptions(RevitDoc, proj))
+                    using (var io = new ImportHardwareOptions(RevitDoc, proj))
                     {
                         RevitLogger.Log("Setting Active Screen");
                         RevitHelper.SetActiveScreen(proj,io);
