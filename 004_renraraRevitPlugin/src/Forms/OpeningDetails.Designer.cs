@@ -31,7 +31,6 @@ namespace renrara.Revit.Plugin.Forms
             this.colTypeMark = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colLevel = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colHardwareSetNo = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colSelected = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colComments = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gcHardware = new DevExpress.XtraGrid.GridControl();
             this.gvHardware = new DevExpress.XtraGrid.Views.Grid.GridView();
@@ -66,7 +65,7 @@ namespace renrara.Revit.Plugin.Forms
             // 
             // gvOpenings
             // 
-            this.gvOpenings.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { this.colMark, this.colTypeMark, this.colLevel, this.colHardwareSetNo, this.colSelected, this.colComments });
+            this.gvOpenings.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { this.colMark, this.colTypeMark, this.colLevel, this.colHardwareSetNo, this.colComments });
             this.gvOpenings.GridControl = this.gcOpenings;
             this.gvOpenings.Name = "gvOpenings";
             this.gvOpenings.OptionsBehavior.Editable = false;
@@ -105,15 +104,6 @@ namespace renrara.Revit.Plugin.Forms
             this.colHardwareSetNo.Visible = true;
             this.colHardwareSetNo.VisibleIndex = 3;
             // 
-            // colSelected
-            // 
-            this.colSelected.Caption = "Specified";
-            this.colSelected.FieldName = "Selected";
-            this.colSelected.Name = "colSelected";
-            this.colSelected.Width = 40;
-            this.colSelected.Visible = true;
-            this.colSelected.VisibleIndex = 4;
-            // 
             // colComments
             // 
             this.colComments.Caption = "Comments";
@@ -121,7 +111,7 @@ namespace renrara.Revit.Plugin.Forms
             this.colComments.Name = "colComments";
             this.colComments.Width = 200;
             this.colComments.Visible = true;
-            this.colComments.VisibleIndex = 5;
+            this.colComments.VisibleIndex = 4;
             // 
             // lblHardwareSet
             // 
@@ -227,6 +217,7 @@ namespace renrara.Revit.Plugin.Forms
             this.txtComments.Size = new System.Drawing.Size(684, 20);
             this.txtComments.TabIndex = 4;
             this.txtComments.TextChanged += new System.EventHandler(this.txtComments_TextChanged);
+            this.txtComments.Leave += new System.EventHandler(this.txtComments_Leave);
             // 
             // btnDoorComments
             // 
@@ -290,7 +281,6 @@ namespace renrara.Revit.Plugin.Forms
         private DevExpress.XtraGrid.Columns.GridColumn colTypeMark;
         private DevExpress.XtraGrid.Columns.GridColumn colLevel;
         private DevExpress.XtraGrid.Columns.GridColumn colHardwareSetNo;
-        private DevExpress.XtraGrid.Columns.GridColumn colSelected;
         private DevExpress.XtraGrid.Columns.GridColumn colComments;
         private DevExpress.XtraGrid.GridControl gcHardware;
         private DevExpress.XtraGrid.Views.Grid.GridView gvHardware;

@@ -95,7 +95,11 @@ namespace renrara.Revit.Plugin.Forms
 
         private void gvOpenings_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
-            ShowOpening(gvOpenings.GetRow(e.FocusedRowHandle) as Opening);
+            var opening = gvOpenings.GetRow(e.FocusedRowHandle) as Opening;
+            if (opening != _currentOpening)
+            {
+                ShowOpening(opening);
+            }
         }
 
         /// <summary>
@@ -129,6 +133,10 @@ namespace renrara.Revit.Plugin.Forms
             }
             _currentOpening.Comments = txtComments.Text;
             ChangeModel = true;
+        }
+
+        private void txtComments_Leave(object sender, EventArgs e)
+        {
             gcOpenings.RefreshDataSource();
         }
 
