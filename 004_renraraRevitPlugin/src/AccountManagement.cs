@@ -36,6 +36,9 @@ namespace renrara.Revit.Plugin
             }
             set
             {
+                // The agreements fetched belong to the user they were fetched for: fetched again for another one.
+                if (renraraPlugin.Agreements.Exists(match => match.UserID != (value?.UserID ?? 0)))
+                    renraraPlugin.Agreements = new List<RegistrationAgreement>();
                 _RegistrationInfo = value;
                 _RegistrationLoaded = true;
             }
@@ -113,7 +116,12 @@ namespace renrara.Revit.Plugin
                     if (!IsRegistrationValid(RegistrationInfo))
                         return result == DialogResult.Cancel ? ManageAccountStatus.Cancelled : ManageAccountStatus.Reload;
 
-                    return WindowsRegistry.PluginActivationCodeProvided() ? ManageAccountStatus.Updated : ManageAccountStatus.Activate;
+                    if (!WindowsRegistry.PluginActivationCodeProvided())
+                        return ManageAccountStatus.Activate;
+
+                    // Activated with the mailed code: the service keeps it (a logon elsewhere activates that machine too).
+                    UpdateRegistration(RegistrationInfo);
+                    return ManageAccountStatus.Updated;
                 }
             }
 

@@ -103,7 +103,7 @@ namespace renrara.Revit.Plugin
             reg.CountryIdx = CountryID;
             reg.MachineIdentifier = FingerPrint.NewValue();
             reg.ChallengeCode = this.txtChallenge.Text;
-            using(UserPassword up = new UserPassword(reg, isReset: true)) { up.ShowDialog(); }
+            using(UserPassword up = new UserPassword(reg, isReset: true)) { if (up.ShowDialog() == DialogResult.OK) this.DialogResult = DialogResult.OK; }
         }
 
         private void llCancelRegister_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
