@@ -85,6 +85,11 @@ namespace renrara.Revit.Plugin
             var result = new Authorization();
             if (string.IsNullOrEmpty(TokenURL))
             {
+                // No country chosen yet: the user's registered country, else the global one (as the updater does).
+                Initialize(AccountManagement.RegistrationInfo?.CountryCode ?? "GLO");
+            }
+            if (string.IsNullOrEmpty(TokenURL))
+            {
                 RevitLogger.Log("GetAuthorizationHeader() - no token address known.");
                 return result;
             }
