@@ -182,7 +182,6 @@ namespace renrara.Revit.Plugin.Tests
 namespace renrara.Revit.Plugin.Tests
 {
     using System;
-    using System.IO;
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
@@ -202,16 +201,10 @@ namespace renrara.Revit.Plugin.Tests
         private readonly Timer timer = new Timer { Interval = 100 };
         private DateTime lastStep = DateTime.Now;
 
-        static DialogScript()
-        {
-            // The forms' .resx images need System.Resources.Extensions 4.0.0.0: the 8.0.0.0 beside the add-in serves.
-            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
-                new AssemblyName(e.Name).Name == "System.Resources.Extensions"
-                    ? Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "System.Resources.Extensions.dll")) : null;
-        }
-
         internal DialogScript()
         {
+            // the forms' .resx images load as after the add-in's start
+            renraraPlugin.ResolveResourceExtensions();
             timer.Tick += Tick;
             timer.Start();
         }
@@ -425,7 +418,8 @@ namespace renrara.Revit.Plugin.Tests
             var ribbon = new UIControlledApplication(new UIApplication(new Autodesk.Revit.ApplicationServices.Application()));
             ribbon.CreateRibbonTab("renrara");
             RibbonItem help = ribbon.CreateRibbonPanel("renrara", "Help").AddItem(new PushButtonData("Help", "Help", "renrara.Revit.Plugin.dll", "renrara.Revit.Plugin.Commands.Command_Help"));
-            renraraPlugin.MenuManager.Buttons[FunctionDefinition.Help] = help;
+            var button = new KeyValuePair<FunctionDefinition?, RibbonItem>(FunctionDefinition.Help, help);
+            renraraPlugin.MenuManager.Buttons.Add(button);
             try
             {
                 renraraPlugin.MenuManager.UpdateMenuVisibilityBasedOnUserAccess();
@@ -450,7 +444,7 @@ namespace renrara.Revit.Plugin.Tests
             }
             finally
             {
-                renraraPlugin.MenuManager.Buttons.Remove(FunctionDefinition.Help);
+                renraraPlugin.MenuManager.Buttons.Remove(button);
             }
         }
 
