@@ -268,6 +268,8 @@ namespace renrara.Revit.Plugin
         {
             IsOffline = !renraraNetwork.NetworkStatus.IsAvailable;
             canReachService = !IsOffline && Services.CheckCanReachServices();
+            // a service that does not answer is offline too (the Account command, the agreements and the sending need it)
+            IsOffline = !canReachService;
             return !IsOffline;
         }
 
