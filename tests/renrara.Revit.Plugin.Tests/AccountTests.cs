@@ -265,7 +265,7 @@ namespace renrara.Revit.Plugin.Tests
     /// The access gate (AccessManagement.AllowCommand), the password reset with the mailed code, sign-out and the Account
     /// command, through the add-in's forms answered as a user would.
     /// </summary>
-    public class AccessGateTests : IClassFixture<StandInService>
+    public class AccessGateTests : IClassFixture<StandInService>, IDisposable
     {
         private readonly StandInService service;
 
@@ -277,6 +277,18 @@ namespace renrara.Revit.Plugin.Tests
             renraraPlugin.LoggedOnUser = null;
             renraraPlugin.IsOffline = false;
             renraraPlugin.Agreements = new List<RegistrationAgreement>();
+            ForgetCountries();
+        }
+
+        /// <summary>The countries (with their addresses) are asked again: of this class's stand-in, not of another one.</summary>
+        private static void ForgetCountries()
+        {
+            typeof(AccountManagement).GetField("_Countries", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        public void Dispose()
+        {
+            ForgetCountries();
         }
 
         /// <summary>A new user registered and activated on this machine, not logged on.</summary>
@@ -461,10 +473,17 @@ namespace renrara.Revit.Plugin.Tests
             }
 
             renraraPlugin.IsOffline = true;
-            using (var script = new DialogScript().Then("MessageBoxForm", CloseMessage))
+            try
             {
-                Assert.Equal(Result.Cancelled, new Commands.Account().Execute(data, ref message, null));
-                Assert.Equal(new[] { "MessageBoxForm" }, script.Shown);
+                using (var script = new DialogScript().Then("MessageBoxForm", CloseMessage))
+                {
+                    Assert.Equal(Result.Cancelled, new Commands.Account().Execute(data, ref message, null));
+                    Assert.Equal(new[] { "MessageBoxForm" }, script.Shown);
+                }
+            }
+            finally
+            {
+                renraraPlugin.IsOffline = false;
             }
         }
     }
