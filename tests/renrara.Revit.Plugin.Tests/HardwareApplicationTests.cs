@@ -122,10 +122,14 @@ namespace renrara.Revit.Plugin.Tests
             HardwareSet hs1 = ProjectManagement.GetLatestHardwareDocument(ProjectManagement.InitializeProject(doc)).HardwareSets.Single(set => set.IronmongeryType == "HS1");
 
             var confirmed = new List<string>();
+            string disclaimer = null;
             using (var driver = new DialogDriver(form =>
             {
                 if (form is ManualHardwareDisclaimer)
+                {
+                    disclaimer = Control<TextBox>(form, "txtDisclaimer").Text;
                     Control<Button>(form, "btnOK").PerformClick();
+                }
                 else if (form is ExportOptions)
                     Control<Button>(form, "btnOK").PerformClick();
                 else if (form is ManualHardwareApplication)
@@ -155,6 +159,8 @@ namespace renrara.Revit.Plugin.Tests
             }
             doc.Document.Save();
 
+            // the disclaimer was downloaded from the service (it is not beside the add-in under test)
+            Assert.StartsWith("Manual hardware disclaimer", disclaimer);
             Assert.Equal(new[] { "D102=HS1", "D201=", "D202=HS1" }, confirmed.OrderBy(c => c));
             Document saved = OpenModel().Document;
             foreach (long door in new[] { D102, D202 })

@@ -97,7 +97,7 @@ namespace renrara.Revit.Plugin.Commands
             {
                 if (File.Exists(filename) == false)
                 {
-                    if (AccountManagement.RegistrationInfo.FileURL == null)
+                    if (string.IsNullOrEmpty(AccountManagement.RegistrationInfo.FileURL))
                     {
                         List<Country> lstCountries = null;
                         if (lstCountries == null || lstCountries.Count == 0)
@@ -111,7 +111,7 @@ namespace renrara.Revit.Plugin.Commands
                                 AccountManagement.RegistrationInfo.FileURL = lstCountries[intIndex].FileURL;
                         }
                     }
-                    if (AccountManagement.RegistrationInfo.FileURL != null)
+                    if (!string.IsNullOrEmpty(AccountManagement.RegistrationInfo.FileURL))
                     {
                         var result = Task.Run(() => ServiceClient.DownloadCurrent(AccountManagement.RegistrationInfo?.FileURL + "ManualHardwareDisclaimer.docx", filename)).Result;
                     }
