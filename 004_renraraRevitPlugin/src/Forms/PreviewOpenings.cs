@@ -85,7 +85,7 @@ namespace renrara.Revit.Plugin.Forms
         public PreviewOpenings(UIDocument doc, OpeningsDocument openings, Opening highlight)
             : this(doc, openings)
         {
-            GUIDIndex.ContainsKey(highlight.GUID);
+            GUIDIndex?.ContainsKey(highlight.GUID);
         }
 
 
