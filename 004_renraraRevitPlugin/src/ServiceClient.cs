@@ -73,12 +73,12 @@ namespace renrara.Revit.Plugin
 
         internal static async Task<List<Country>> GetCountries()
         {
-            return Encryption.Deserialize<List<Country>>(await Combined(client => client.GetCountries()));
+            return Encryption.Deserialize<List<Country>>(await Combined(client => client.GetCountries()).ConfigureAwait(false));
         }
 
         internal static async Task<List<ObjectLite.ISpec.ISpecUser>> GetCountryUsers(int countryID)
         {
-            return Encryption.Deserialize<List<ObjectLite.ISpec.ISpecUser>>(await Combined(client => client.GetCountryUsers(countryID)));
+            return Encryption.Deserialize<List<ObjectLite.ISpec.ISpecUser>>(await Combined(client => client.GetCountryUsers(countryID)).ConfigureAwait(false));
         }
 
         /// <summary>data: the encrypted registration with the chosen SpecifierID.</summary>
@@ -120,12 +120,12 @@ namespace renrara.Revit.Plugin
 
         internal static async Task<Registration> GetUserInfo(string data)
         {
-            return Encryption.Deserialize<Registration>(await Combined(client => client.GetUserDetail(data)));
+            return Encryption.Deserialize<Registration>(await Combined(client => client.GetUserDetail(data)).ConfigureAwait(false));
         }
 
         internal static async Task<Registration> PeformLogon(string data)
         {
-            return Encryption.Deserialize<Registration>(await Combined(client => client.PeformLogon(data)));
+            return Encryption.Deserialize<Registration>(await Combined(client => client.PeformLogon(data)).ConfigureAwait(false));
         }
 
         internal static Task<int> GetLogonAttempts(string data)
@@ -154,7 +154,7 @@ namespace renrara.Revit.Plugin
 
         internal static async Task<List<FunctionAccess>> GetFunctionAccess(string data)
         {
-            return Encryption.Deserialize<List<FunctionAccess>>(await Combined(client => client.GetFunctionAccess(data)));
+            return Encryption.Deserialize<List<FunctionAccess>>(await Combined(client => client.GetFunctionAccess(data)).ConfigureAwait(false));
         }
 
         /// <summary>info: the encrypted user ID; data: the encrypted audit.</summary>
@@ -173,7 +173,7 @@ namespace renrara.Revit.Plugin
 
         internal static async Task<List<string>> GetAvailableSpecifications(string data)
         {
-            return Encryption.Deserialize<List<string>>(await Combined(client => client.GetAvailableSpecifications(data)));
+            return Encryption.Deserialize<List<string>>(await Combined(client => client.GetAvailableSpecifications(data)).ConfigureAwait(false));
         }
 
         internal static Task<byte[]> GetSpecificationFile(string data, string data2)
@@ -192,12 +192,12 @@ namespace renrara.Revit.Plugin
 
         internal static async Task<List<VersionFile>> GetBIMVersionFiles(string data)
         {
-            return Encryption.Deserialize<List<VersionFile>>(await Combined(client => client.GetBIMVersionFiles(data)));
+            return Encryption.Deserialize<List<VersionFile>>(await Combined(client => client.GetBIMVersionFiles(data)).ConfigureAwait(false));
         }
 
         internal static async Task<VersionFile> GetImageLibrarySize(string data)
         {
-            return Encryption.Deserialize<VersionFile>(await Registration(client => client.GetImageLibraryS(data)));
+            return Encryption.Deserialize<VersionFile>(await Registration(client => client.GetImageLibraryS(data)).ConfigureAwait(false));
         }
 
         #endregion
@@ -208,7 +208,7 @@ namespace renrara.Revit.Plugin
         {
             using (HttpClient client = new HttpClient())
             {
-                HttpResponseMessage response = await client.PostAsync(Services.APIURL + operation, new StringContent(data ?? string.Empty));
+                HttpResponseMessage response = await client.PostAsync(Services.APIURL + operation, new StringContent(data ?? string.Empty)).ConfigureAwait(false);
                 response.EnsureSuccessStatusCode();
                 return response.Content;
             }
@@ -216,17 +216,17 @@ namespace renrara.Revit.Plugin
 
         internal static async Task<List<RegistrationAgreement>> FetchAgreements(string data)
         {
-            return Encryption.Deserialize<List<RegistrationAgreement>>(await (await PostApi("FetchAgreements", data)).ReadAsStringAsync());
+            return Encryption.Deserialize<List<RegistrationAgreement>>(await (await PostApi("FetchAgreements", data).ConfigureAwait(false)).ReadAsStringAsync().ConfigureAwait(false));
         }
 
         internal static async Task<byte[]> GetAgreement(string data)
         {
-            return await (await PostApi("GetAgreement", data)).ReadAsByteArrayAsync();
+            return await (await PostApi("GetAgreement", data).ConfigureAwait(false)).ReadAsByteArrayAsync().ConfigureAwait(false);
         }
 
         internal static async Task<bool> SaveAgreement(string data)
         {
-            return bool.Parse(await (await PostApi("SaveAgreement", data)).ReadAsStringAsync());
+            return bool.Parse(await (await PostApi("SaveAgreement", data).ConfigureAwait(false)).ReadAsStringAsync().ConfigureAwait(false));
         }
 
         #endregion
