@@ -153,7 +153,7 @@ namespace renrara.Revit.Plugin.Forms
                 dt.Columns.Add("Handing", typeof(string));
                 dt.Columns.Add(LabelUtils.GetLabelFor(BuiltInParameter.WINDOW_HEIGHT), typeof(string));
                 dt.Columns.Add(LabelUtils.GetLabelFor(BuiltInParameter.WINDOW_WIDTH), typeof(string));
-                dt.Columns.Add(LabelUtils.GetLabelFor(BuiltInParameter.WALL_ATTR_WIDTH_PARAM), typeof(string));
+                dt.Columns.Add(LabelUtils.GetLabelFor(BuiltInParameter.DOOR_THICKNESS), typeof(string));
 
 
                 Dictionary<string, int> dictParameterData = new Dictionary<string, int>();
@@ -217,7 +217,7 @@ namespace renrara.Revit.Plugin.Forms
                     //Set the measurements
                     row[LabelUtils.GetLabelFor(BuiltInParameter.WINDOW_HEIGHT)] = o.Measurements.Height;
                     row[LabelUtils.GetLabelFor(BuiltInParameter.WINDOW_WIDTH)] = o.Measurements.Width;
-                    row[LabelUtils.GetLabelFor(BuiltInParameter.WALL_ATTR_WIDTH_PARAM)] = o.Measurements.Thickness;
+                    row[LabelUtils.GetLabelFor(BuiltInParameter.DOOR_THICKNESS)] = o.Measurements.Thickness;
 
                     foreach (var param in o.Parameters)
                     {
