@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Security.Cryptography;
 using System.Xml.Serialization;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
@@ -29,32 +27,6 @@ namespace renrara.Revit.Plugin
             {
                 string codeBase = Assembly.GetExecutingAssembly().Location;
                 return Path.GetDirectoryName(codeBase);
-            }
-        }
-
-        /// <summary>
-        /// Describes a local file as the update service describes its files.
-        /// </summary>
-        internal static VersionFile GetVersionFile(string path)
-        {
-            var file = new VersionFile { Filename = Path.GetFileName(path), FullPath = path };
-            if (!File.Exists(path))
-                return file;
-
-            file.SizeInBytes = new FileInfo(path).Length;
-            file.ByteCode = GetByteCode(File.ReadAllBytes(path));
-            file.Version = FileVersionInfo.GetVersionInfo(path).FileVersion;
-            return file;
-        }
-
-        /// <summary>
-        /// The check value of a file's bytes (as the updater and the update service compute it): the first 8 bytes of its MD5.
-        /// </summary>
-        internal static long GetByteCode(byte[] bytes)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                return BitConverter.ToInt64(md5.ComputeHash(bytes), 0);
             }
         }
 

@@ -5,10 +5,6 @@ namespace renrara.Revit.Plugin
     /// </summary>
     public class IDDescription<T>
     {
-        public IDDescription()
-        {
-        }
-
         public IDDescription(T id, string description)
         {
             ID = id;

@@ -8,10 +8,6 @@ namespace renrara.Revit.Plugin
     /// </summary>
     public class RevitDefinition : BaseElement
     {
-        public RevitDefinition()
-        {
-        }
-
         public RevitDefinition(string name, RevitCategory group, string groupTypeId)
         {
             Name = name;
@@ -31,11 +27,6 @@ namespace renrara.Revit.Plugin
     /// </summary>
     public class RevitDefinitionGroup : BaseElement
     {
-        public RevitDefinitionGroup()
-        {
-            Definitions = new List<RevitDefinition>();
-        }
-
         public RevitDefinitionGroup(string name, bool isReadOnly, List<RevitDefinition> definitions)
         {
             Name = name;

@@ -190,11 +190,6 @@ namespace renrara.Revit.Plugin
             });
         }
 
-        internal static async Task<List<VersionFile>> GetBIMVersionFiles(string data)
-        {
-            return Encryption.Deserialize<List<VersionFile>>(await Combined(client => client.GetBIMVersionFiles(data)).ConfigureAwait(false));
-        }
-
         internal static async Task<VersionFile> GetImageLibrarySize(string data)
         {
             return Encryption.Deserialize<VersionFile>(await Registration(client => client.GetImageLibraryS(data)).ConfigureAwait(false));

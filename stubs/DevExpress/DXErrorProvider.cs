@@ -25,8 +25,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         private readonly Dictionary<ErrorType, ErrorProvider> providers = new Dictionary<ErrorType, ErrorProvider>();
         private readonly Dictionary<Control, ErrorIconAlignment> alignments = new Dictionary<Control, ErrorIconAlignment>();
 
-        public DXErrorProvider() { }
-
         public DXErrorProvider(IContainer container) : base(container) { }
 
         /// <summary>Asked once per error type for the icon that shows it.</summary>

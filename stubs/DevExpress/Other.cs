@@ -185,7 +185,6 @@ namespace DevExpress.XtraBars.Docking2010.Views
 {
     public class BaseDocument : Component, ISupportInitialize
     {
-        public BaseDocument() { }
         public BaseDocument(IContainer container) { container?.Add(this); }
 
         public string Caption { get; set; }
@@ -209,7 +208,6 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
     public class BaseView : Component, ISupportInitialize
     {
-        public BaseView() { }
         public BaseView(IContainer container) { container?.Add(this); }
 
         public event QueryControlEventHandler QueryControl;
@@ -258,7 +256,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
 
     public class Document : BaseDocument
     {
-        public Document() { }
         public Document(IContainer container) : base(container) { }
 
         public Length FreeLayoutWidth { get; } = new Length();
@@ -303,7 +300,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.Widget
 
     public class WidgetView : Views.BaseView
     {
-        public WidgetView() { }
         public WidgetView(IContainer container) : base(container) { }
 
         public DocumentProperties DocumentProperties { get; } = new DocumentProperties();
@@ -372,7 +368,6 @@ namespace DevExpress.XtraBars.Docking2010
     {
         private ContainerControl containerControl;
 
-        public DocumentManager() { }
         public DocumentManager(IContainer container) { container?.Add(this); }
 
         public Views.BaseView View { get; set; }
@@ -448,8 +443,7 @@ namespace DevExpress.XtraPrinting
 
     public class BrickStringFormat
     {
-        public BrickStringFormat(StringAlignment alignment) { Alignment = alignment; }
-        public StringAlignment Alignment { get; }
+        public BrickStringFormat(StringAlignment alignment) { }
     }
 
     public class BrickGraphics

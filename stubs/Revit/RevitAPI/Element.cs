@@ -150,14 +150,10 @@ namespace Autodesk.Revit.DB
         public string FamilyName { get { return Get("familyName") ?? string.Empty; } }
     }
 
-    /// <summary>A loaded family; as in Revit it has no category of its own, its FamilyCategory is the category of its types.</summary>
+    /// <summary>A loaded family; as in Revit it has no category of its own.</summary>
     public class Family : Element
     {
         internal Family() { }
-        public Category FamilyCategory
-        {
-            get { BuiltInCategory c; return Enum.TryParse(Get("familyCategory"), out c) ? Doc?.GetCategory(c) : null; }
-        }
     }
 
     public class FamilySymbol : ElementType

@@ -100,9 +100,7 @@ namespace Autodesk.Revit.DB
         Started = 1,
         RolledBack = 2,
         Committed = 3,
-        Pending = 4,
-        Error = 5,
-        Proceed = 6
+        Error = 5
     }
 
     public enum HorizontalTextAlignment
@@ -131,7 +129,6 @@ namespace Autodesk.Revit.DB
 
     public enum WorksetKind
     {
-        OtherWorkset = 0,
         UserWorkset = 1
     }
 }

@@ -284,14 +284,12 @@ namespace Autodesk.Revit.DB
     /// <summary>Binds a parameter to the instances of its categories.</summary>
     public class InstanceBinding : ElementBinding
     {
-        public InstanceBinding() : base(null) { }
         public InstanceBinding(CategorySet categories) : base(categories) { }
     }
 
     /// <summary>Binds a parameter to the types of its categories.</summary>
     public class TypeBinding : ElementBinding
     {
-        public TypeBinding() : base(null) { }
         public TypeBinding(CategorySet categories) : base(categories) { }
     }
 

@@ -301,7 +301,6 @@ namespace Autodesk.Revit.DB
     public class ScheduleSheetInstance : Element
     {
         internal ScheduleSheetInstance() { }
-        public ElementId ScheduleId { get { return GetId("viewId"); } }
 
         public static ScheduleSheetInstance Create(Document document, ElementId viewSheetId, ElementId scheduleId, XYZ origin)
         {

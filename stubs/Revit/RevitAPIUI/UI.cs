@@ -212,7 +212,6 @@ namespace Autodesk.Revit.UI
     {
         internal readonly List<PushButton> Buttons = new List<PushButton>();
         internal PulldownButton(PulldownButtonData data) : base(data) { }
-        public PushButton AddPushButton(PushButtonData buttonData) { var b = new PushButton(buttonData); Buttons.Add(b); return b; }
         public IList<RibbonItem> GetItems() { return Buttons.Cast<RibbonItem>().ToList(); }
     }
 
@@ -253,7 +252,6 @@ namespace Autodesk.Revit.UI
         Left = 59,
         Right = 60,
         Bottom = 57,
-        Floating = 58,
         Tabbed = 61
     }
 
@@ -297,7 +295,6 @@ namespace Autodesk.Revit.UI
         None = 0,
         Ok = 1,
         Cancel = 2,
-        Retry = 4,
         Yes = 6,
         No = 7,
         Close = 8

@@ -9,8 +9,7 @@ namespace Autodesk.RevitAddIns
         Unknown = 0,
         Revit = 1,
         Architecture = 2,
-        Structure = 3,
-        MEP = 4
+        Structure = 3
     }
 
     public enum RevitVersion

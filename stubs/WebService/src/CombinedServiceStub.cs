@@ -165,11 +165,6 @@ namespace renrara.WebService.Stub
             }
         }
 
-        public string GetRegistrationInformation(string data)
-        {
-            return GetUserDetail(data);
-        }
-
         #endregion
 
         #region Logon and passwords
