@@ -64,6 +64,8 @@ namespace renrara.Revit.Plugin.Tests
             AccountManagement.RefreshRegistration();
             AccessManagement.RefreshUserAccess();
             renraraPlugin.LoggedOnUser = null;
+            // the add-in asks the countries (with their addresses) once a session: of this stand-in, not of another test class's
+            typeof(AccountManagement).GetField("_Countries", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Country = ServiceClient.GetCountries().GetAwaiter().GetResult()[0];
             Services.SetServiceURL(Country);
         }
