@@ -10,13 +10,15 @@ namespace renrara.Revit.Plugin
 {
     /// <summary>
     /// The details pane (Pages/DetailPane, WPF): registered at start-up, fed with the opening of the selected element.
-    /// Built together with Pages/DetailPane.xaml.cs (the csproj leaves both out until its ProductDetails form exists).
     /// </summary>
     public partial class renraraPlugin
     {
         internal static readonly DockablePaneId DetailPaneId = new DockablePaneId(new Guid("6C2F0B1E-4F7A-4C1D-9B8E-2D5A7E3F9C41"));
 
-        static partial void RegisterDetailPane(UIControlledApplication application)
+        /// <summary>
+        /// A method of its own: where WPF does not run, only this call fails (OnStartup logs it), not OnStartup as a whole.
+        /// </summary>
+        private static void RegisterDetailPane(UIControlledApplication application)
         {
             DetailPaneFeed.Register(application, DetailPaneId);
         }
@@ -38,6 +40,7 @@ namespace renrara.Revit.Plugin
 
         /// <summary>
         /// One element selected: its opening in the project's latest openings document, else the pane is reset.
+        /// The pane is shown when an opening is selected and the project always displays it (Options).
         /// </summary>
         private static void DetailPane_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -56,6 +59,8 @@ namespace renrara.Revit.Plugin
                 DetailPane.LatestDocument = ProjectManagement.GetLatestDocument(doc, project);
                 DetailPane.Opening = DetailPane.LatestDocument?.Openings.Find(match => match.ElementID == element.Id.Value);
                 DetailPane.SetData(doc, project, element);
+                if (DetailPane.Opening != null && project.AlwaysShowDetailsPane)
+                    ((UIApplication)sender).GetDockablePane(renraraPlugin.DetailPaneId).Show();
             }
             catch (Exception ex)
             {

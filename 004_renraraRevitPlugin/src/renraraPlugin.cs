@@ -221,12 +221,6 @@ namespace renrara.Revit.Plugin
         }
 
         /// <summary>
-        /// Registers the details pane (Pages/DetailPane, WPF) and feeds it the selected opening; the pane is built
-        /// once its ProductDetails form exists.
-        /// </summary>
-        static partial void RegisterDetailPane(UIControlledApplication application);
-
-        /// <summary>
         /// Starts the updater (001) beside the add-in with the user's country and the Revit year.
         /// </summary>
         private static void StartAutoUpdate()

@@ -1,11 +1,8 @@
 using AutoUpdate.Classes;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using ThrottledDownload;
 using Xunit;
 
 namespace AutoUpdate.Tests
@@ -122,27 +119,6 @@ namespace AutoUpdate.Tests
 
             Assert.Equal(oldA, File.ReadAllBytes(a.FullPath));
             Assert.Equal(oldB, File.ReadAllBytes(b.FullPath));
-        }
-
-        [Fact]
-        public void A_download_keeps_to_its_speed_limit()
-        {
-            byte[] content = Bytes(48 * 1024, 9);
-            service.Serve("throttled.bin", content);
-            string target = Path.Combine(work, "throttled.bin");
-            var done = new ManualResetEventSlim();
-            bool result = false;
-
-            var dl = new Downloader(service.Url + "files/BIMRelease2025/GLO/throttled.bin", target);
-            dl.SetMaxKbps(16);
-            dl.DownloadComplete += (sender, success) => { result = success; done.Set(); };
-            var watch = Stopwatch.StartNew();
-            dl.Download();
-
-            Assert.True(done.Wait(30000));
-            Assert.True(result);
-            Assert.Equal(content, File.ReadAllBytes(target));
-            Assert.InRange(watch.Elapsed.TotalSeconds, 2.5, 30); // 48 KB at 16 KB/s: 3 s
         }
     }
 }

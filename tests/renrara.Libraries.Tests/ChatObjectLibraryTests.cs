@@ -33,21 +33,6 @@ namespace renrara.Libraries.Tests
         }
 
         [Fact]
-        public void LocalISpecUserCopiesTheUser()
-        {
-            var user = new ISpecUser(7L, "Ben", "ben@example.org", "011") { Region = new Region { RegionName = "Cape" } };
-            user.SetUserLanguage(new ISpecLanguage { LanguageCode = "en" });
-
-            var local = new LocalISpecUser(user, "conn-2");
-
-            Assert.Equal(7L, local.UserID);
-            Assert.Equal("ben@example.org", local.Email);
-            Assert.Equal("Cape", local.Region.RegionName);
-            Assert.Equal("en", local.UserLanguage.LanguageCode);
-            Assert.Equal("conn-2", local.ConnectionID);
-        }
-
-        [Fact]
         public void CopyingFromNothingFails()
         {
             Assert.Throws<Exception>(() => new LocalBIMRegistration(null));

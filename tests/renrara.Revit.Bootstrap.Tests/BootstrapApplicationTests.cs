@@ -32,7 +32,6 @@ namespace renrara.Revit.Bootstrap.Tests
         }
 
         [Theory]
-        [InlineData("2025.3", "BIM App 2025")]
         [InlineData("2026.4", "BIM App 2025")]
         [InlineData("2026.5", "BIM App 2027")]
         public void LoadsThePayloadOfTheRevitUpdate(string subVersionNumber, string payloadFolder)

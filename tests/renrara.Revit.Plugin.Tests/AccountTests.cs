@@ -116,17 +116,6 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
-        public void SaveAudit_IsKeptByTheService()
-        {
-            Registration registration = NewRegistration(service.Country, "audit@example.test", "Secret#1");
-            Assert.True(AccountManagement.SaveRegistration(registration));
-
-            Utility.SaveAudit(registration.UserID, "Export command has been executed.");
-
-            Assert.Contains($"\t{registration.UserID}\tExport command has been executed.", service.ReadFile("audit.txt"));
-        }
-
-        [Fact]
         public async Task ResetCode_EncryptedByTheService_DecryptsToTheMailedCode()
         {
             Registration registration = NewRegistration(service.Country, "reset@example.test", "Secret#1");

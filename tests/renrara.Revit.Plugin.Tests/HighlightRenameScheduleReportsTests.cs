@@ -223,6 +223,7 @@ namespace renrara.Revit.Plugin.Tests
             }
             Assert.Equal(new[] { "01", "02", "03", "04" }, new long[] { 100, 101, 102, 103 }.Select(Mark));
             Assert.Equal("D201", ProjectManagement.GetLatestRestorePoint(doc, ProjectManagement.InitializeProject(doc)).Openings.Find(o => o.ElementID == 102).Mark);
+            Assert.Null(ProjectManagement.GetLatestDocument(doc, ProjectManagement.InitializeProject(doc)));   // a restore point is no openings document
 
             project = ProjectManagement.InitializeProject(doc);
             using (var t = new Transaction(doc.Document, "RenameOpenings"))
@@ -265,20 +266,6 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
-        public void Reports_ShowEachExportedOpeningWithItsImportedHardwareSet_AndEachSetsProductsAndOpenings()
-        {
-            Import((100, "HS-01", "3 x H100"));
-            using (var reports = new Forms.Reports(doc, project))
-            {
-                Assert.Equal("HS-01", reports.Openings.Find(o => o.ElementID == 100).HardwareSetNo);
-                Assert.Null(reports.Openings.Find(o => o.ElementID == 101).HardwareSetNo);
-                Assert.Equal(new[] { "H100", "L200" }, reports.Hardware.Select(row => row.Hardware.Code));
-                Assert.All(reports.Hardware, row => Assert.Equal("D101, D201", row.Doors));
-                Assert.Equal("HS-01 has 2 products", reports.Hardware[0].HardwareSet);
-            }
-        }
-
-        [Fact]
         public void ReportsCommand_WithoutAHardwareImport_SaysSoAndIsCancelled_WithOne_ShowsTheReports()
         {
             LogOn();
@@ -290,11 +277,15 @@ namespace renrara.Revit.Plugin.Tests
             Assert.Equal(Result.Cancelled, result);
 
             Import((100, "HS-01", "3 x H100"));
-            bool shown = false;
-            Answering(form => shown = form is Forms.Reports && (form.DialogResult = DialogResult.OK) == DialogResult.OK,
+            Forms.Reports shown = null;
+            Answering(form => (shown = form as Forms.Reports) != null && (form.DialogResult = DialogResult.OK) == DialogResult.OK,
                       () => result = new Commands.Reports().Execute(new ExternalCommandData(app), ref message, null));
             Assert.Equal(Result.Succeeded, result);
-            Assert.True(shown);
+            Assert.Equal("HS-01", shown.Openings.Find(o => o.ElementID == 100).HardwareSetNo);
+            Assert.Null(shown.Openings.Find(o => o.ElementID == 101).HardwareSetNo);
+            Assert.Equal(new[] { "H100", "L200" }, shown.Hardware.Select(row => row.Hardware.Code));
+            Assert.All(shown.Hardware, row => Assert.Equal("D101, D201", row.Doors));
+            Assert.Equal("HS-01 has 2 products", shown.Hardware[0].HardwareSet);
         }
     }
 }

@@ -298,7 +298,7 @@ namespace renrara.Revit.Plugin.Tests
                     var form = Shown<Forms.Options>();
                     var contacts = Control<ComboBox>(form, "cmbContact");
                     Assert.Equal(new[] { "Jo", "Sam" }, contacts.Items.Cast<ObjectLite.ISpec.ISpecUser>().Select(c => c.FirstNames));
-                    contacts.SelectedValue = 5L;
+                    contacts.SelectedValue = 6L;   // the demo user has contact 5
                     Control<CheckBox>(form, "chkDisableAutoUpdate").Checked = true;
                     Control<CheckBox>(form, "chkRenraraDetailsAlways").Checked = true;
                     Control<ComboBox>(form, "cmbTheme").SelectedIndex = 1;   // tells the user the theme takes effect on restart
@@ -308,9 +308,9 @@ namespace renrara.Revit.Plugin.Tests
             RunOptions(script);
 
             Project saved = ProjectManagement.InitializeProject(doc);
-            Assert.Equal("sam.specifier@example.com", saved.SpecifierEmail);
+            Assert.Equal("jo.consultant@example.com", saved.SpecifierEmail);
             Assert.True(saved.AlwaysShowDetailsPane);
-            Assert.Contains("SpecifierID=\"5\"", service.ReadFile("registrations.xml").Split('\n').Single(line => line.Contains("demo@example.com")));
+            Assert.Contains("SpecifierID=\"6\"", service.ReadFile("registrations.xml").Split('\n').Single(line => line.Contains("demo@example.com")));
             Assert.Equal(1, WindowsRegistry.GetTheme());
             Assert.True(WindowsRegistry.GetAutoUpdateDisabled());
 
@@ -327,8 +327,8 @@ namespace renrara.Revit.Plugin.Tests
             RunOptions(script);
             Assert.True(autoUpdate);
             Assert.True(pane);
-            Assert.Equal(5L, contact);
-            Assert.Equal(5L, AccountManagement.GetRegistrationLocal().SpecifierID);
+            Assert.Equal(6L, contact);
+            Assert.Equal(6L, AccountManagement.GetRegistrationLocal().SpecifierID);
         }
 
         [Fact]

@@ -29,10 +29,6 @@ namespace ThrottledDownload
         private bool resume;
         private Thread thread;
 
-        public Downloader(string url, string fileName) : this(url, fileName, false, 0)
-        {
-        }
-
         /// <param name="resume">continue a partly downloaded file</param>
         /// <param name="maxKbps">the speed limit in kilobytes per second; 0 = none</param>
         public Downloader(string url, string fileName, bool resume, int maxKbps)

@@ -47,7 +47,7 @@ namespace renrara.Revit.Plugin.Forms
                 btnEditAccount.Text = "Edit My Account Details";
             }
 
-            btnSignOut.Enabled = registration != null;
+            btnSignOut.Enabled = registered;
         }
 
         private void btnEditAccount_Click(object sender, EventArgs e)

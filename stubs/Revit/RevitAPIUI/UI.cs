@@ -84,6 +84,7 @@ namespace Autodesk.Revit.UI
 
         public void CreateRibbonTab(string tabName) { Ribbon.CreateTab(tabName); }
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName) { return Ribbon.CreatePanel(tabName, panelName); }
+        public DockablePane GetDockablePane(DockablePaneId id) { return new DockablePane(); }
 
         /// <summary>Raised when the selection of a document of this application changes.</summary>
         public event EventHandler<Events.SelectionChangedEventArgs> SelectionChanged;
@@ -275,6 +276,12 @@ namespace Autodesk.Revit.UI
 #endif
         public DockablePaneState InitialState { get; set; }
         internal string Title { get; set; }
+    }
+
+    /// <summary>A registered pane. The stand-in draws no panes, so Show has nothing to do.</summary>
+    public class DockablePane
+    {
+        public void Show() { }
     }
 
     public interface IDockablePaneProvider
