@@ -39,6 +39,7 @@ namespace renrara.Revit.Plugin
 		private DevExpress.XtraEditors.CheckEdit chkSpecial;
 		private DevExpress.XtraEditors.CheckEdit chkCapital;
 
+		private BrightIdeasSoftware.CheckStateRenderer checkStateRenderer1;
 
 		public UserPassword()
 		{
@@ -317,6 +318,7 @@ namespace renrara.Revit.Plugin
             chkMinLength = new CheckEdit();
             chkSpecial = new CheckEdit();
             chkCapital = new CheckEdit();
+            checkStateRenderer1 = new BrightIdeasSoftware.CheckStateRenderer();
             ((System.ComponentModel.ISupportInitialize)txtUserPasswordConfirm.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)txtUserPassword.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)txtCurrent.Properties).BeginInit();

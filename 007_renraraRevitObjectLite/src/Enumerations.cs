@@ -83,3 +83,6 @@ namespace renrara.Revit.ObjectLite.Component
         None
     }
 }
+
+// Stands in for the maker's admin enumerations library: ISpec's Country, ISpecUser and Region name it, but use none of its types
+namespace EnumAdmins { }

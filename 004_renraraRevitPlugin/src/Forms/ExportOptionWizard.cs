@@ -144,7 +144,7 @@ namespace renrara.Revit.Plugin.Forms
             ShowAttachments();
         }
 
-        private string ChooseZip(string title)
+        internal static string ChooseZip(string title)
         {
             using (var ofd = new OpenFileDialog())
             {

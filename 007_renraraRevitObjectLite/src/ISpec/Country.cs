@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml.Serialization;
+using EnumAdmins;
 
 namespace renrara.Revit.ObjectLite.ISpec {
     [Serializable]

@@ -4,6 +4,7 @@ namespace renrara.Revit.ObjectLite.ISpec {
     using System.Data;
     using System.Xml;
     using System.Xml.Serialization;
+    using EnumAdmins;
 
     [Serializable]
     public class ISpecUser : ICloneable {

@@ -3,6 +3,7 @@ namespace renrara.Revit.ObjectLite.ISpec {
     using System.Collections.Generic;
     using System.Data;
     using System.Xml.Serialization;
+    using EnumAdmins;
 
 
     [Serializable]

@@ -1,0 +1,7 @@
+// Stands in for the ObjectListView library's CheckStateRenderer (BrightIdeasSoftware): 004's UserPassword makes one and uses it no further.
+namespace BrightIdeasSoftware
+{
+    public class CheckStateRenderer
+    {
+    }
+}
