@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using SendOrPostCallback = System.Threading.SendOrPostCallback;
+using SynchronizationContext = System.Threading.SynchronizationContext;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -128,10 +130,34 @@ namespace renrara.Revit.Plugin.Tests
         private Result RunOptions(Script script)
         {
             string message = string.Empty;
-            script.Start();
-            Result result = new Commands.Options().Execute(new ExternalCommandData(doc.Application), ref message, null);
-            script.Check();
-            return result;
+            // As on Revit's one UI thread, an await in a form comes back to this thread, whichever thread runs the test.
+            // Mono's WindowsFormsSynchronizationContext, which each new control installs, posts to the thread of the first.
+            SynchronizationContext previous = SynchronizationContext.Current;
+            using (var thread = new Control())
+            {
+                IntPtr handle = thread.Handle;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ThreadContext(thread));
+                try
+                {
+                    script.Start();
+                    Result result = new Commands.Options().Execute(new ExternalCommandData(doc.Application), ref message, null);
+                    script.Check();
+                    return result;
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
+            }
+        }
+
+        private sealed class ThreadContext : SynchronizationContext
+        {
+            private readonly Control control;
+            internal ThreadContext(Control control) { this.control = control; }
+            public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
         }
 
         #endregion
