@@ -60,12 +60,7 @@ namespace renrara.Revit.Plugin.Forms
             }
 
             // Each imported hardware set with its products and its openings
-            foreach (HardwareSet set in latestHardware.HardwareSets)
-            {
-                var scheduleSet = new ScheduleHardwareSet(set, latestDocument.Openings);
-                string doors = string.Join(", ", scheduleSet.Doors.Select(door => door.Mark));
-                scheduleSet.DoorHardware.ForEach(hw => Hardware.Add(new HardwareRow { HardwareSet = scheduleSet.IronmongeryType, Doors = doors, Hardware = hw }));
-            }
+            Hardware.AddRange(HardwareRows(latestHardware, latestDocument.Openings));
 
             gcOpenings.DataSource = Openings;
             gcHardware.DataSource = Hardware;
@@ -73,6 +68,21 @@ namespace renrara.Revit.Plugin.Forms
                               $"Import of {latestHardware.ImportDate:g} ({latestHardware.Project} {latestHardware.VersionName}): {latestHardware.HardwareSets.Count} hardware sets.";
         }
         #endregion Constructors
+
+        /// <summary>
+        /// Each product of each imported hardware set, with the set and the Marks of its openings.
+        /// </summary>
+        internal static List<HardwareRow> HardwareRows(HardwareDocument hardware, List<Opening> openings)
+        {
+            var rows = new List<HardwareRow>();
+            foreach (HardwareSet set in hardware.HardwareSets)
+            {
+                var scheduleSet = new ScheduleHardwareSet(set, openings);
+                string doors = string.Join(", ", scheduleSet.Doors.Select(door => door.Mark));
+                scheduleSet.DoorHardware.ForEach(hw => rows.Add(new HardwareRow { HardwareSet = scheduleSet.IronmongeryType, Doors = doors, Hardware = hw }));
+            }
+            return rows;
+        }
 
         /// <summary>
         /// A product of a hardware set, a row of the hardware report.

@@ -2,10 +2,7 @@ using Autodesk.Revit.UI;
 using DevExpress.XtraEditors;
 using renrara.Revit.ObjectLite;
 using renrara.Revit.ObjectLite.Hardware;
-using renrara.Revit.ObjectLite.Reports;
 using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace renrara.Revit.Plugin.Forms
 {
@@ -31,14 +28,7 @@ namespace renrara.Revit.Plugin.Forms
                 if (latestDocument == null || latestHardware == null)
                     return;
 
-                var rows = new List<Reports.HardwareRow>();
-                foreach (HardwareSet set in latestHardware.HardwareSets)
-                {
-                    var scheduleSet = new ScheduleHardwareSet(set, latestDocument.Openings);
-                    string doors = string.Join(", ", scheduleSet.Doors.Select(door => door.Mark));
-                    scheduleSet.DoorHardware.ForEach(hw => rows.Add(new Reports.HardwareRow { HardwareSet = scheduleSet.IronmongeryType, Doors = doors, Hardware = hw }));
-                }
-                gcHardware.DataSource = rows;
+                gcHardware.DataSource = Reports.HardwareRows(latestHardware, latestDocument.Openings);
             }
             catch (Exception ex)
             {
