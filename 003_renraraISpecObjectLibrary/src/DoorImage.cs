@@ -88,6 +88,10 @@ namespace renrara.ISpec.ObjectLibrary
             {
                 doorImage.ImageName = Utility.ConvertNull(reader["DoorImageName"], String.Empty);
             }
+            else if (availableColumns.Contains("ImageName"))
+            {
+                doorImage.ImageName = Utility.ConvertNull(reader["ImageName"], String.Empty);
+            }
             return doorImage;
         }
 
