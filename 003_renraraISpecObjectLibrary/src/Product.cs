@@ -884,7 +884,7 @@ namespace renrara.ISpec.ObjectLibrary
                                 property.SetValue(product, Utility.ConvertNull(dtProducts.Rows[i][property.Name], 0L));
                             else if (property.PropertyType == typeof(byte))
                                 property.SetValue(product, Utility.ConvertNull<byte>(dtProducts.Rows[i][property.Name], 0));
-                            else
+                            else if (!(dtProducts.Rows[i][property.Name] is DBNull))
                                 property.SetValue(product, dtProducts.Rows[i][property.Name]);
                         }
                     }
