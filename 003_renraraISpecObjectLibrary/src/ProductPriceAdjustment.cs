@@ -105,7 +105,7 @@ namespace renrara.ISpec.ObjectLibrary
                     if (NewPrice > CurrentPrice)
                         return NewPrice - CurrentPrice;
                     else if (NewPrice < CurrentPrice)
-                        return CurrentPrice - NewPrice;
+                        return NewPrice - CurrentPrice;
                     else
                         return 0;
                 }
