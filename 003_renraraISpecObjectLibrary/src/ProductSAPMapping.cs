@@ -45,7 +45,7 @@ namespace renrara.ISpec.ObjectLibrary
                         SAPProductID = kitProduct.SAPProductID,
                         ProductDescription = kitProduct.SAPProductDescription,
                         ListPrice = kitProduct.SAPProductPrice,
-                        Quantity = numberDoors + (kitProduct.Quantity == 0 ? 1 : kitProduct.Quantity),
+                        Quantity = numberDoors * (kitProduct.Quantity == 0 ? 1 : kitProduct.Quantity),
                     };
 
                     listSAPProduct.Add(sapProduct);
