@@ -85,17 +85,19 @@ namespace renrara.ISpec.ObjectLibrary
             }
             if (availableColumns.Contains("CreatedBy"))
             {
-                professional.Created = new ChangeTracking()
+                if (professional.Created == null)
                 {
-                    ResponsibleUser = new ISpecUser() { UserID = Utility.ConvertNull<long>(reader["CreatedBy"], 0) }
-                };
+                    professional.Created = new ChangeTracking();
+                }
+                professional.Created.ResponsibleUser = new ISpecUser() { UserID = Utility.ConvertNull<long>(reader["CreatedBy"], 0) };
             }
-            if (availableColumns.Contains("CreateDate") && professional.Created == null)
+            if (availableColumns.Contains("CreateDate"))
             {
-                professional.Created = new ChangeTracking()
+                if (professional.Created == null)
                 {
-                    ChangeDate = Utility.ConvertNull<DateTime>(reader["CreateDate"], DateTime.MinValue)
-                };
+                    professional.Created = new ChangeTracking();
+                }
+                professional.Created.ChangeDate = Utility.ConvertNull<DateTime>(reader["CreateDate"], DateTime.MinValue);
             }
 
             return professional;
