@@ -277,6 +277,12 @@ namespace renrara.ISpec.ObjectLibrary
                 if (Utility.HasColumn(reader, "CurrentVersion"))
                     proj.CurrentVersion = Utility.ConvertNull(reader["CurrentVersion"], "");
 
+                if (Utility.HasColumn(reader, "ProductType"))
+                    proj.ProductType = Utility.ConvertNull(reader["ProductType"], 1);
+
+                if (Utility.HasColumn(reader, "VersionID"))
+                    proj.VersionID = Utility.ConvertNull(reader["VersionID"], 0L);
+
                 if (Utility.HasColumn(reader, "SystemNo"))
                     proj.SystemNo = Utility.ConvertNull(reader["SystemNo"], "");
 
