@@ -108,8 +108,8 @@ namespace renrara.ISpec.ObjectLibrary
 			if (Utility.HasColumn(reader, "CreatedBy"))
 				info.Created = new ChangeTracking() { ResponsibleUser = new ISpecUser() { UserID = Utility.ConvertNull(reader["CreatedBy"], (long)0) } };
 
-			if (Utility.HasColumn(reader, "CreateDate") && info.Created == null)
-				info.Created = new ChangeTracking() { ChangeDate = Utility.ConvertNull(reader["CreateDate"], DateTime.MinValue) };
+			if (Utility.HasColumn(reader, "CreateDate"))
+				(info.Created = info.Created ?? new ChangeTracking()).ChangeDate = Utility.ConvertNull(reader["CreateDate"], DateTime.MinValue);
 
 			if (Utility.HasColumn(reader, "Synced"))
 				info.Synced = Utility.ConvertNull(reader["Synced"], true);
@@ -160,8 +160,8 @@ namespace renrara.ISpec.ObjectLibrary
 			if (availableColumns.Contains("CreatedBy"))
 				info.Created = new ChangeTracking() { ResponsibleUser = new ISpecUser() { UserID = Utility.ConvertNull(reader["CreatedBy"], (long)0) } };
 
-			if (availableColumns.Contains("CreateDate") && info.Created == null)
-				info.Created = new ChangeTracking() { ChangeDate = Utility.ConvertNull(reader["CreateDate"], DateTime.MinValue) };
+			if (availableColumns.Contains("CreateDate"))
+				(info.Created = info.Created ?? new ChangeTracking()).ChangeDate = Utility.ConvertNull(reader["CreateDate"], DateTime.MinValue);
 
 			if (Utility.HasColumn(reader, "Synced"))
 				info.Synced = Utility.ConvertNull(reader["Synced"], true);
