@@ -187,6 +187,9 @@ namespace renrara.ISpec.ObjectLibrary
 
 			if (availableColumns.Contains("ShowField"))
 				info.ShowField = Utility.ConvertNull(reader["ShowField"], false);
+
+			if (availableColumns.Contains("IsActive"))
+				info.IsActive = Utility.ConvertNull(reader["IsActive"], false);
 			#endregion
 
 			return info;
