@@ -37,7 +37,7 @@ namespace renrara.ISpec.ObjectLibrary
 		{
 			ProjectType newItem = (ProjectType)this.MemberwiseClone();
 
-			if (this.Template == null || this.Template.Count == 0)
+			if (this.Template == null)
 			{
 				return newItem;
 			}
