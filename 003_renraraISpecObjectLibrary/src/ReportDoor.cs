@@ -15,6 +15,7 @@ namespace renrara.ISpec.ObjectLibrary
         }
 
         public ReportDoor(Door door)
+            : this()
         {
             DoorID = door.DoorID;
             DoorNumber = door.DoorNumber;
