@@ -572,7 +572,7 @@ namespace renrara.ISpec.ObjectLibrary
             this.Items = new List<ProposalItem>();
         }
 
-        public ProposalOptions(ReportOptions ro)
+        public ProposalOptions(ReportOptions ro) : this()
         {
             this.CoverPage = ro.CoverPage;
             this.HideProfessional = ro.HideProfessional;
