@@ -21,7 +21,10 @@ namespace renrara.ISpec.ObjectLibrary.Reports
       try
       {
         if (reader.IsEmptyElement)
+        {
+          reader.Read();
           return;
+        }
         reader.MoveToContent();
         reader.Read();
 
