@@ -61,7 +61,7 @@ namespace renrara.ISpec.ObjectLibrary
 				bool hasProductID = kit.SAPKitID != 0;
 				bool hasProductCode = !String.IsNullOrEmpty(kit.SAPKitCode);
 
-				if (!hasProductID)
+				if (!hasProductID && availableColumns.Contains("SAPKitID"))
 				{
 					lngKitID = Utility.ConvertNull(reader["SAPKitID"], 0L);
 				}
@@ -118,6 +118,7 @@ namespace renrara.ISpec.ObjectLibrary
                     {
                         SAPKitID = product.SAPKitID,
 						SAPKitCode = product.SAPKitCode,
+						SAPKitDescription = product.SAPKitDescription,
 						SAPKitProducts = new List<SAPKitProduct> { product }
                     });
                 }
