@@ -61,7 +61,7 @@ namespace renrara.ISpec.ObjectLibrary
         if (targetProperty != null
         && targetProperty.CanWrite
         && (targetProperty.GetSetMethod(true) == null || !(targetProperty.GetSetMethod(true).IsPrivate))
-        && (targetProperty.GetSetMethod().Attributes & MethodAttributes.Static) == 0
+        && (targetProperty.GetSetMethod(true).Attributes & MethodAttributes.Static) == 0
         && targetProperty.PropertyType.IsAssignableFrom(srcProp.PropertyType))
         {
           //Copy the value of the property
