@@ -16,7 +16,7 @@ namespace renrara.ISpec.ObjectLibrary.Verticals
         public object Clone()
         {
             var temp = (Vertical)MemberwiseClone();
-            if (Items == null || Items.Count == 0) return temp;
+            if (Items == null) return temp;
             temp.Items = new List<VerticalItem>();
             foreach (var item in Items)
             {
