@@ -419,6 +419,10 @@ namespace renrara.Revit.Plugin.Commands
                             File.Start();
                         }
                     }
+                    else
+                    {
+                        return Result.Failed;
+                    }
                 }
                 return Result.Succeeded;
             }
