@@ -91,7 +91,7 @@ namespace renrara.Revit.Plugin.Commands
                                 foreach (var item in opdoc.Openings)
                                 {
                                     var e = doc.GetElement(item.GUID);
-                                    if (e != null)
+                                    if (e != null && doc.ActiveView != null)
                                     {
                                         var id = e.Id;
 
