@@ -147,7 +147,7 @@ namespace renrara.Revit.Plugin
                         continue;
 
                     string fullZipToPath = Path.GetFullPath(Path.Combine(outFolder, entry.Name));
-                    if (!fullZipToPath.StartsWith(Path.GetFullPath(outFolder)))
+                    if (!fullZipToPath.StartsWith(Path.GetFullPath(outFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar))
                         continue;
 
                     Directory.CreateDirectory(Path.GetDirectoryName(fullZipToPath));
