@@ -418,7 +418,7 @@ namespace renrara.Revit.Plugin.Forms
                 ProjectDetails.SendDirectly = cbxDirect.Checked;
                 ProjectDetails.ExcludeHiddenOpenings = false;
                 
-                ProjectDetails.ExportExcel = AccountManagement.RegistrationInfo.System == 0;
+                ProjectDetails.ExportExcel = AccountManagement.RegistrationInfo?.System == 0;
 
                 //Save the last settings to the databse
                 ProjectManagement.SaveProject(ProjectDetails, String.Empty, string.Empty);
