@@ -64,7 +64,8 @@ namespace renrara.Revit.Plugin.Forms
                 }
             }
 
-            lvHardwareSets.SelectedIndices.Add(0);
+            if (lvHardwareSets.Items.Count > 0)
+                lvHardwareSets.SelectedIndices.Add(0);
         }
 
         internal UIDocument RevitDoc { get; set; }
