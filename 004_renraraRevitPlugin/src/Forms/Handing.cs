@@ -44,7 +44,7 @@ namespace renrara.Revit.Plugin.Forms
                         continue;
 
                     openings.Add(opening);
-                    dgvHanding.Rows.Add(opening.Mark, element.Name, opening.Handing, element.LookupParameter(proj.HandingParameterName)?.AsString());
+                    dgvHanding.Rows[dgvHanding.Rows.Add(opening.Mark, element.Name, opening.Handing, element.LookupParameter(proj.HandingParameterName)?.AsString())].Tag = opening;
                 }
             }
             catch (Exception ex)
@@ -70,7 +70,7 @@ namespace renrara.Revit.Plugin.Forms
                 dgvHanding.EndEdit();
                 for (int i = 0; i < openings.Count; i++)
                 {
-                    Parameter parameter = doc.GetElement(openings[i].GUID).LookupParameter(project.HandingParameterName);
+                    Parameter parameter = doc.GetElement(((Opening)dgvHanding.Rows[i].Tag).GUID).LookupParameter(project.HandingParameterName);
                     if (parameter != null && !parameter.IsReadOnly)
                         parameter.Set(dgvHanding.Rows[i].Cells[colHanding.Index].Value as string ?? string.Empty);
                 }
