@@ -90,6 +90,7 @@ namespace renrara.Revit.Plugin.Forms
                     if (index > -1)
                     {
                         selectedViews += $"{viewID},";
+                        clbLevels.SetItemChecked(index, true);
                     }
                 });
 
