@@ -222,7 +222,16 @@ public class Logon : XtraForm
             return;
         }
 
-        var countryID = (int)this.cmbCountry.SelectedValue;
+        if (!(this.cmbCountry.SelectedValue is int countryID))
+        {
+            MessageBox.Show(
+                "Please select your country before clicking Forgot Password.",
+                "No Country selected",
+                MessageBoxButtons.OK,
+                MessageBoxIcon.Warning);
+
+            return;
+        }
 
         using (var oResetPassword = new ResetPassword(this.txtEmail.Text, countryID))
         {
