@@ -1155,6 +1155,10 @@ namespace renrara.Revit.Plugin.Forms
             }
 
             var selected = (cmbCountry.SelectedItem as Country);
+            if (selected == null)
+            {
+                return;
+            }
             Services.Initialize(selected?.CountryCode);
 
             var exists = Task.Run(async () => await ServiceClient.CheckEmailExists(Encryption.SerializeAndEncrypt(
