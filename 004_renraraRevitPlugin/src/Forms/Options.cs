@@ -554,6 +554,7 @@ namespace renrara.Revit.Plugin.Forms
 
                             if (progress.Cancelled)
                             {
+                                workingDoc = null;
                                 return;
                             }
                         }
@@ -564,7 +565,10 @@ namespace renrara.Revit.Plugin.Forms
                         Ex.ExtractOpeningsDocument(RevitDoc!.Document, ProjectDetails, progress);
                         workingDoc.Openings = Ex.ExtractOpeningsFromElementsFAST(RevitDoc!.Document, Ex.DocumentElements[RevitDoc!.Document.Title], progress);
                         if (progress.Cancelled)
+                        {
+                            workingDoc = null;
                             return;
+                        }
                     }
 
                     if (workingDoc.Openings == null)
@@ -578,6 +582,7 @@ namespace renrara.Revit.Plugin.Forms
             catch (Exception er)
             {
                 RevitLogger.Log("Export()-Extract Openings from Elements", er);
+                workingDoc = null;
                 return;
             }
             finally
@@ -601,6 +606,9 @@ namespace renrara.Revit.Plugin.Forms
                 #region New coding
 
                 ExtractElements();
+
+                if (workingDoc == null || workingDoc.Openings == null)
+                    return;
 
                 this.ClearProject = true;
 
