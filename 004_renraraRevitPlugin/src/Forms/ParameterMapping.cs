@@ -54,7 +54,8 @@ namespace renrara.Revit.Plugin.Forms
                 .Where(name => name.Length > 0).Distinct().OrderBy(name => name).ToArray());
             foreach (ParameterMap map in mappings)
             {
-                dgvMapping.Rows.Add(string.IsNullOrEmpty(map.ExportParameterLabel) ? map.ExportParameterName : map.ExportParameterLabel, map.RevitParameterName ?? string.Empty);
+                int rowIndex = dgvMapping.Rows.Add(string.IsNullOrEmpty(map.ExportParameterLabel) ? map.ExportParameterName : map.ExportParameterLabel, map.RevitParameterName ?? string.Empty);
+                dgvMapping.Rows[rowIndex].Tag = map;
             }
         }
 
@@ -73,7 +74,7 @@ namespace renrara.Revit.Plugin.Forms
             dgvMapping.EndEdit();
             for (int i = 0; i < mappings.Count; i++)
             {
-                string name = dgvMapping.Rows[i].Cells[colRevitParameter.Index].Value as string ?? string.Empty;
+                string name = dgvMapping.Rows.Cast<DataGridViewRow>().First(row => ReferenceEquals(row.Tag, mappings[i])).Cells[colRevitParameter.Index].Value as string ?? string.Empty;
                 if (name == (mappings[i].RevitParameterName ?? string.Empty))
                     continue;
 
