@@ -129,7 +129,7 @@ namespace renrara.Revit.Plugin.Forms
         {
             try
             {
-                this.OpeningsDocument = document; // Update/Keep state data consistent in the form
+                this.FilteredOpeningsDocument = document; // Update/Keep state data consistent in the form
                 
                 this.lblNumberOpenings.Text = $"{document.Openings.Count} openings found on your project";
 
@@ -341,7 +341,7 @@ namespace renrara.Revit.Plugin.Forms
                 }
 
                 this.gvParameters.BestFitColumns(true);
-                this.gvParameters.SelectAll();
+                if (autoCheck) this.gvParameters.SelectAll(); else this.gvParameters.ClearSelection();
             }
             catch (Exception ex)
             {
