@@ -142,7 +142,7 @@ namespace renrara.Revit.Plugin.Forms
             // bgvHardware
             // 
             this.bgvHardware.Appearance.OddRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(237)))), ((int)(((byte)(237)))), ((int)(((byte)(235)))));
-            this.bgvHardware.Appearance.OddRow.ForeColor = System.Drawing.Color.White;
+            this.bgvHardware.Appearance.OddRow.ForeColor = System.Drawing.Color.Black;
             this.bgvHardware.Appearance.OddRow.Options.UseBackColor = true;
             this.bgvHardware.Appearance.OddRow.Options.UseForeColor = true;
             this.bgvHardware.Bands.AddRange(new DevExpress.XtraGrid.Views.BandedGrid.GridBand[] {
