@@ -179,16 +179,18 @@ namespace renrara.Revit.Plugin.Forms
                         if (!string.IsNullOrEmpty(obj.Image))
                         {
                             FileInfo info = new FileInfo(obj.Image);
-                            if (info.Length > 0)
+                            if (info.Exists && info.Length > 0)
                             {
-                                Image img = Image.FromFile(obj.Image);
-                                if (img != null)
+                                using (Image img = Image.FromFile(obj.Image))
                                 {
-                                    e.Value = img.GetThumbnailImage(32, 32, AnnoyingEmptyFunction, IntPtr.Zero);
-                                }
-                                else
-                                {
-                                    DisplayNoImage(e);
+                                    if (img != null)
+                                    {
+                                        e.Value = img.GetThumbnailImage(32, 32, AnnoyingEmptyFunction, IntPtr.Zero);
+                                    }
+                                    else
+                                    {
+                                        DisplayNoImage(e);
+                                    }
                                 }
                             }
                             else
@@ -200,16 +202,18 @@ namespace renrara.Revit.Plugin.Forms
                     else
                     {
                         FileInfo info = new FileInfo(obj.Image);
-                        if (info.Length > 0)
+                        if (info.Exists && info.Length > 0)
                         {
-                            Image img = Image.FromFile(obj.Image);
-                            if (img != null)
+                            using (Image img = Image.FromFile(obj.Image))
                             {
-                                e.Value = img.GetThumbnailImage(32, 32, AnnoyingEmptyFunction, IntPtr.Zero);
-                            }
-                            else
-                            {
-                                DisplayNoImage(e);
+                                if (img != null)
+                                {
+                                    e.Value = img.GetThumbnailImage(32, 32, AnnoyingEmptyFunction, IntPtr.Zero);
+                                }
+                                else
+                                {
+                                    DisplayNoImage(e);
+                                }
                             }
                         }
                         else
