@@ -466,7 +466,7 @@ namespace renrara.Revit.Plugin.Forms
                 }
                 else
                 {
-                    foreach (int rowHandle in this.gvOpenings.GetSelectedRows())
+                    foreach (int rowHandle in this.gvPreviewOpenings.GetSelectedRows())
                     {
                         var opening = (ObjectLite.Opening)this.gvPreviewOpenings.GetRow(rowHandle);
 
@@ -479,9 +479,9 @@ namespace renrara.Revit.Plugin.Forms
 
                 Dictionary<string, int> usedIDs = new Dictionary<string, int>();
 
-                // Save a restore point
-                this.ProjectDetails.Documents.Add(openingDocument);
-                ProjectManagement.SaveProject(this.ProjectDetails, String.Empty, String.Empty);
+                // Prepare a restore point
+                var restoreDocument = Extraction.CreateNewOpeningsDocument(ObjectLite.DocumentType.Rename, false, null);
+                restoreDocument.Openings.AddRange(openingDocument.Openings.Select(restoreOpening => Utility.CopyObjectValues<ObjectLite.Opening, ObjectLite.Opening>(restoreOpening)));
 
                 if (!UndoChanges)
                 {
@@ -491,6 +491,9 @@ namespace renrara.Revit.Plugin.Forms
                         case 1:
                             foreach (var opening in openingDocument.Openings)
                             {
+                                if (string.IsNullOrEmpty(opening.TypeMark))
+                                    continue;
+
                                 if (!usedIDs.ContainsKey(opening.TypeMark))
                                 {
                                     usedIDs.Add(opening.TypeMark, 1);
@@ -601,6 +604,10 @@ namespace renrara.Revit.Plugin.Forms
 
                 if (System.Windows.Forms.MessageBox.Show(displayMessage, "Please confirm changes", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
+                    // Save a restore point
+                    this.ProjectDetails.Documents.Add(restoreDocument);
+                    ProjectManagement.SaveProject(this.ProjectDetails, String.Empty, String.Empty);
+
                     if (!this.UndoChanges)
                         // Because the opening document is extracted from a format that was already done properly, we can use IDs
                         foreach (var opening in openingDocument.Openings)
@@ -632,8 +639,6 @@ namespace renrara.Revit.Plugin.Forms
         {
             try
             {
-                this.UndoChanges = true;
-
                 var documentToRestoreTo = ProjectManagement.GetLatestRestorePoint(this.RevitDoc, this.ProjectDetails);
 
                 if (documentToRestoreTo == null)
@@ -643,6 +648,8 @@ namespace renrara.Revit.Plugin.Forms
 
                     return;
                 }
+
+                this.UndoChanges = true;
 
                 // It is a restore point.  Apply all marks to the openings
                 var parameters = PopulateParametersForExtraction();
