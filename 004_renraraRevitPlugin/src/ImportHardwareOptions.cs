@@ -85,7 +85,7 @@ namespace renrara.Revit.Plugin
                     return ServiceClient.GetAvailableSpecifications(Encryption.SerializeAndEncrypt(AccountManagement.RegistrationInfo)).GetAwaiter().GetResult();
                 }).Result;
 
-                var sortedProjects = GetLatestProjectFile(projects).OrderBy(match => match.ProjectName).ThenBy(match => match.Version).ToList().GroupBy(p => p.ProjectName).Select(g => g.OrderByDescending(p => p.Version).First()).ToList();
+                var sortedProjects = GetLatestProjectFile(projects).OrderBy(match => match.ProjectName).ThenBy(match => match.Version).ToList().GroupBy(p => p.ProjectName).Select(g => g.OrderByDescending(p => int.TryParse(p.Version, out int v) ? v : -1).ThenByDescending(p => p.Version).First()).ToList();
 
                 using (SelectSpecification sp = new SelectSpecification(sortedProjects))
                 {
@@ -635,6 +635,7 @@ namespace renrara.Revit.Plugin
             catch (Exception ex)
             {
                 RevitLogger.Log("Import and Preview Changes", ex);
+                MessageBox.Show("An error occurred while importing the Ironmongery details to your project.\nError:\n" + ex.Message, "Import Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
