@@ -139,7 +139,8 @@ namespace renrara.Revit.Plugin
                             ImportedDocument.Openings = new List<Opening>();
                             foreach (var linkedDoc in Command_Import.Extraction.DocumentElements)
                             {
-                                ImportedDocument.Openings.AddRange(Command_Import.Extraction.ExtractOpeningsFromElementsFAST(RevitDoc.Document, Command_Import.Extraction.DocumentElements[RevitDoc.Document.Title], EP));
+                                Document sourceDoc = Command_Import.Extraction.Documents.Find(d => d.Title == linkedDoc.Key);
+                                ImportedDocument.Openings.AddRange(Command_Import.Extraction.ExtractOpeningsFromElementsFAST(sourceDoc, linkedDoc.Value, EP));
                             }
                         }
                         EP.Text = "Please wait while we import the Control List Items...";
