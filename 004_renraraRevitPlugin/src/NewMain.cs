@@ -432,6 +432,12 @@ namespace renrara.Revit.Plugin
 				RevitLogger.Log("No password confirmation - Not allowed to continue");
 				valid = false;
 			}
+			else if (this.txtUserPassword.Text != this.txtUserPasswordConfirm.Text)
+			{
+				spRegistration.SetError(txtUserPasswordConfirm, "Passwords do not match", ErrorType.Critical);
+				RevitLogger.Log("Passwords do not match - Not allowed to continue");
+				valid = false;
+			}
 			if (!TermsAndConditionsAgreed()) return false;
 			if (!PrivacyAgreed()) return false;
 			
@@ -1053,6 +1059,8 @@ namespace renrara.Revit.Plugin
 			}
 
 			var selected = this.cmbCountry.SelectedItem as Country;
+
+			if (selected == null) return;
 
 			Services.Initialize(selected?.CountryCode);
 
