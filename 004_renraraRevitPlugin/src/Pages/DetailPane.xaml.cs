@@ -137,6 +137,8 @@ namespace renrara.Revit.Plugin.Pages
                 if (opening == null) return;
 
                 lvHardwareSet.ItemsSource = null;
+                lblNumberProducts.Content = "0";
+                lblTotalPrice.Content = "0.00";
 
                 int count = 0;
                 double totalPrice = 0d;
