@@ -42,6 +42,13 @@ namespace renrara.Revit.Plugin
 
         public PreviewOpenings(UIDocument doc, OpeningsDocument openings, Opening highlight) : this(doc, openings)
         {            
+            this.GUIDIndex = new Dictionary<string, int>();
+
+            for (int i = 0; i < openings.Openings.Count; i++)
+            {
+                this.GUIDIndex[openings.Openings[i].GUID] = i;
+            }
+
             bool check = this.GUIDIndex.ContainsKey(highlight.GUID);            
         }
 
@@ -413,6 +420,7 @@ namespace renrara.Revit.Plugin
             }
 
             this.DisplayOpenings3(this.OpeningsDocument, false);
+            this.gvParameters.ClearSelection();
         }
 
         private void checkSelectedToolStripMenuItem_Click(object sender, EventArgs e)
@@ -494,7 +502,7 @@ namespace renrara.Revit.Plugin
 
             if (this.chkUnspecified.Checked == true)
             {
-                renrara.Revit.ObjectLibrary.OpeningsDocument newDocumentt = new renrara.Revit.ObjectLibrary.OpeningsDocument();
+                OpeningsDocument newDocumentt = new OpeningsDocument();
 
                 this._AllOpenings.Openings.ForEach(opening =>
                 {
