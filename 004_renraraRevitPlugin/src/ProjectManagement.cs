@@ -50,6 +50,20 @@ namespace renrara.Revit.Plugin
             catch (Exception ex)
             {
                 RevitLogger.Log("InitializeProject()", ex);
+                string guid = project.GUID;
+                project = CreateDefaultProject(doc);
+                try
+                {
+                    // The unreadable file is kept aside, not written over; while it can't be moved, the project is not saved
+                    string file = Path.Combine(ProjectsFolder, guid + ".xml");
+                    if (File.Exists(file))
+                        File.Move(file, file + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".unreadable");
+                    project.GUID = guid;
+                }
+                catch (Exception moveEx)
+                {
+                    RevitLogger.Log("InitializeProject() - setting the unreadable project file aside", moveEx);
+                }
             }
 
             foreach (var document in project.Documents)
