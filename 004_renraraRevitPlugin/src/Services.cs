@@ -71,10 +71,17 @@ namespace renrara.Revit.Plugin
 
         internal static string Extract(string source, string start, string end)
         {
-            var p1 = source.IndexOf(start) + start.Length;
+            var p0 = source.IndexOf(start);
+            if (p0 < 0)
+                return string.Empty;
+            var p1 = p0 + start.Length;
             var p2 = source.IndexOf(end, p1);
+            if (p2 < 0)
+                p2 = source.IndexOf('}', p1);
+            if (p2 < 0)
+                p2 = source.Length;
 
-            return source.Substring(p1, p2 - p1).Trim(new[] { '"' });
+            return source.Substring(p1, p2 - p1).Trim().Trim(new[] { '"' });
         }
 
         /// <summary>
