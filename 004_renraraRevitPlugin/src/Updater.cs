@@ -314,6 +314,7 @@ namespace renrara.Revit.Plugin
                     else
                     {
                         item.TemporaryFileLocation = Path.GetTempFileName();
+                        fileNameLoc = item.TemporaryFileLocation;
                         SaveBackgroundFiles();
                         shouldSave = true;
                     }
@@ -703,6 +704,11 @@ namespace renrara.Revit.Plugin
                                     File.Delete(item.TemporaryFileLocation);
                                 }
                             }
+                            else
+                            {
+                                Utility.SaveAudit(userInfo.UserID, "Replaced file does not match server file: [" + item.Filename + "]");
+                                return false;
+                            }
                         }
                         catch (Exception) 
                         { 
@@ -774,6 +780,11 @@ namespace renrara.Revit.Plugin
                             if (currentFile.ByteCode == item.Value.ByteCode && currentFile.SizeInBytes == item.Value.SizeInBytes)
                             {
                                 Utility.SaveAudit(userInfo.UserID, "Update verified move of downloaded file to assembly directory worked.");
+                            }
+                            else
+                            {
+                                Utility.SaveAudit(userInfo.UserID, "Replaced file does not match server file: [" + item.Value.Filename + "]");
+                                fileUpdateFailed = true;
                             }
                             if (File.Exists(item.Key))
                             {
