@@ -51,10 +51,6 @@ namespace renrara.Revit.Plugin
 		{
 			this.CreatePassword = createPassword;
 			this.txtCurrent.Enabled = !createPassword;
-			if (AccountManagement.IsLoggedOn)
-			{
-				this.txtCurrent.Text = Encryption.Decrypt(registration.UserPassword);
-			}
 			this.Registration = registration;
 			this.CountryID = this.Registration.CountryIdx;
 		}
