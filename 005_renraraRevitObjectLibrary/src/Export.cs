@@ -100,6 +100,7 @@ namespace renrara.Revit.ObjectLibrary
             catch (Exception ex)
             {
                 RevitLogger.Log("Export - ExportOpenings()", ex);
+                return;
             }
 
 
@@ -145,6 +146,7 @@ namespace renrara.Revit.ObjectLibrary
 
             try
             {
+                var orderedOpenings = sortedOpenings != null ? sortedOpenings.ToList() : exportItem.Openings.ToList();
                 for (int i = 0; i < (sortedOpenings == null ? exportItem.Openings.Count + 1 : sortedOpenings.Count() + 1); i++)
                 {
                     if (i == 0)
@@ -157,15 +159,16 @@ namespace renrara.Revit.ObjectLibrary
                     else
                     {
                         exportDoc.AppendLine();
-                        var current = exportItem.Openings[i - 1];
+                        var current = orderedOpenings[i - 1];
 
 
                         if (current != null)
                         {
-                            if (string.IsNullOrEmpty(exportItem.Openings[i - 1].Mark)) exportItem.Openings[i - 1].Mark = "MISSING";
+                            if (string.IsNullOrEmpty(current.Mark)) current.Mark = "MISSING";
 
                             // Check if there is a similar mark and mark it individual
-                            if (exportItem.Openings.FindAll(match => match.Mark == current.Mark).Count > 1) exportItem.Openings[i - 1].Mark = current.Mark + "_1";
+                            var sameMarkCount = exportItem.Openings.FindAll(match => match.Mark == current.Mark).Count;
+                            if (sameMarkCount > 1) current.Mark = current.Mark + "_" + sameMarkCount;
 
                             // Export the Cell Values
                             foreach (var content in excelLayout.Contents)
