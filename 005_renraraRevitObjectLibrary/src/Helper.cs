@@ -296,7 +296,7 @@ namespace renrara.Revit.ObjectLibrary
             {
                 foreach (Document linkedDoc in uiApp.Application.Documents)
                 {
-                    if (linkedDoc.Title != doc.Title)
+                    if (linkedDoc.Title != doc.Title && linkedDoc.IsLinked)
                     {
                         if (!titles.Contains(linkedDoc.Title))
                         {
@@ -379,7 +379,7 @@ namespace renrara.Revit.ObjectLibrary
                 if (elementInterface.IsGenericType &&
                     elementInterface.GetGenericTypeDefinition() == typeof(IList<>))
                 {
-                    return type.GetGenericArguments()[0];
+                    return elementInterface.GetGenericArguments()[0];
                 }
             }
 
@@ -393,7 +393,7 @@ namespace renrara.Revit.ObjectLibrary
             // if either is null
             if (a == null || b == null)
             {
-                return false;
+                return (object)a == (object)b;
             }
 
             // get the type the collection is made out of
@@ -427,8 +427,23 @@ namespace renrara.Revit.ObjectLibrary
                     }
                     else
                     {
-                        isEqual &= arr_A.GetValue(i).Equals(arr_B.GetValue(i));
+                        isEqual &= object.Equals(arr_A.GetValue(i), arr_B.GetValue(i));
                     }
+                }
+            }
+            else if (a is IEnumerable && b is IEnumerable)
+            {
+                // arrays and sets have no ToArray method of their own
+                object[] items_A = ((IEnumerable)a).Cast<object>().ToArray();
+                object[] items_B = ((IEnumerable)b).Cast<object>().ToArray();
+                if (items_A.Length != items_B.Length)
+                {
+                    return false;
+                }
+
+                for (int i = 0; i < items_A.Length; i++)
+                {
+                    isEqual &= Compare(items_A[i], items_B[i]);
                 }
             }
             else
@@ -506,7 +521,7 @@ namespace renrara.Revit.ObjectLibrary
 
                         object _origValue = _property.GetValue(a);
                         object _otherValue = _property.GetValue(b);
-                        isEqual &= _origValue.Equals(_otherValue);
+                        isEqual &= object.Equals(_origValue, _otherValue);
                     }
                 }
 

@@ -182,7 +182,7 @@ namespace renrara.Revit.ObjectLite
                     }
                     else
                     {
-                        flag &= (aA.GetValue(i).Equals(aB.GetValue(i)));
+                        flag &= object.Equals(aA.GetValue(i), aB.GetValue(i));
                     }
                 }
             }

@@ -102,7 +102,7 @@ namespace Autodesk.Revit.DB
         public Application Application { get; private set; }
         public string Title { get; internal set; }
         public string PathName { get; private set; }
-        internal bool IsLinked { get; set; }
+        public bool IsLinked { get; internal set; }
         public bool IsReadOnly { get { return false; } }
         internal bool IsModified { get; set; }
 
