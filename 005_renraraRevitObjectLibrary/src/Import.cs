@@ -104,7 +104,7 @@ namespace renrara.Revit.ObjectLibrary
                             if (prop == null)
                                 break;
 
-                            prop.SetValue(hardwareDocument, value);
+                            prop.SetValue(hardwareDocument, value == null ? null : Convert.ChangeType(value, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType));
                             break;
                         }
                     }
@@ -261,7 +261,7 @@ namespace renrara.Revit.ObjectLibrary
                             if (prop == null)
                                 break;
 
-                            prop.SetValue(openingsDocument, value);
+                            prop.SetValue(openingsDocument, value == null ? null : Convert.ChangeType(value, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType));
                             break;
                         }
                     }
