@@ -51,6 +51,8 @@ namespace renrara.Revit.ObjectLibrary
             {
                 Opening foundComponentA = (Opening)a;
                 Opening foundComponentB = (Opening)b;
+                if (!int.TryParse(foundComponentA.TypeMark, out _) || !int.TryParse(foundComponentB.TypeMark, out _))
+                    return string.Compare(foundComponentA.TypeMark, foundComponentB.TypeMark, StringComparison.Ordinal);
                 if (Convert.ToInt32(foundComponentA.TypeMark) > Convert.ToInt32(foundComponentB.TypeMark))
                     return 1;
                 if (Convert.ToInt32(foundComponentA.TypeMark) < Convert.ToInt32(foundComponentB.TypeMark))
@@ -66,6 +68,8 @@ namespace renrara.Revit.ObjectLibrary
             {
                 Opening foundComponentA = (Opening)a;
                 Opening foundComponentB = (Opening)b;
+                if (!int.TryParse(foundComponentA.TypeMark, out _) || !int.TryParse(foundComponentB.TypeMark, out _))
+                    return string.Compare(foundComponentB.TypeMark, foundComponentA.TypeMark, StringComparison.Ordinal);
                 if (Convert.ToInt32(foundComponentA.TypeMark) < Convert.ToInt32(foundComponentB.TypeMark))
                     return 1;
                 if (Convert.ToInt32(foundComponentA.TypeMark) > Convert.ToInt32(foundComponentB.TypeMark))
@@ -662,7 +666,7 @@ namespace renrara.Revit.ObjectLibrary
                         {
                             ISet<ElementId> taggedIDs = Expression.Lambda<Func<ISet<ElementId>>>(
                                 Expression.Block(
-                                    Expression.Call(null, typeof(Autodesk.Revit.DB.IndependentTag).GetMethod("GetTaggedLocalElementIds", new Type[0]))
+                                    Expression.Call(Expression.Constant(tags), typeof(Autodesk.Revit.DB.IndependentTag).GetMethod("GetTaggedLocalElementIds", new Type[0]))
                                 )
                             ).Compile()();
                             ElementId lTaggedElementID = null;
@@ -806,7 +810,7 @@ namespace renrara.Revit.ObjectLibrary
                             if (elem != null)
                             {
                                 List<Parameter> elementParametersList = new List<Parameter>();
-                                if (ElementParams.ContainsKey(elem.Category))
+                                if (ElementParams.ContainsKey(elem.Category) && ElementParams[elem.Category].FirstOrDefault()?.Element?.Id == elem.Id)
                                 {
                                     elementParametersList = ElementParams[elem.Category];
                                 }
@@ -819,7 +823,7 @@ namespace renrara.Revit.ObjectLibrary
                                             elementParametersList.Add(elemParam);
                                         }
                                     }
-                                    ElementParams.Add(elem.Category, elementParametersList);
+                                    ElementParams[elem.Category] = elementParametersList;
                                 }
 
                                 List<Parameter> innerTypeParametersList = new List<Parameter>();
