@@ -159,10 +159,7 @@ namespace renrara.Revit.ObjectLibrary
                                 tmpElements.AddRange(Helper.ListAllInstancesInView(linkedDoc, new ElementId(viewId), categories));
                             });
                         }
-                        else
-                        {
-                            tmpElements.AddRange(Helper.ListAllInstancesInView(doc.Document, new ElementId(viewId), categories));
-                        }
+                        tmpElements.AddRange(Helper.ListAllInstancesInView(doc.Document, new ElementId(viewId), categories));
                     }
 
                     foreach (var element in tmpElements)
@@ -172,7 +169,7 @@ namespace renrara.Revit.ObjectLibrary
                             foundItems.Add(element);
                     }
 
-                    foundItems.RemoveAll(item => !projDetails.ExportViewID.Contains(item.OwnerViewId.IntegerValue));
+                    foundItems.RemoveAll(item => item.OwnerViewId.IntegerValue == -1 ? tmpElements.FindIndex(match => match.UniqueId == item.UniqueId) <= -1 : !projDetails.ExportViewID.Contains(item.OwnerViewId.IntegerValue));
                 }
 
                 if (projDetails.ExportPhaseID != 0)
@@ -247,17 +244,11 @@ namespace renrara.Revit.ObjectLibrary
                 foreach (long id in projDetails.ExportViewID)
                 {
                     int viewId = (int)id;
-                    if (documents.Count == 0)
+                    tmpElements.AddRange(Helper.ListAllInstancesInView(doc.Document, new ElementId(viewId), categories));
+                    foreach (Document linkedDoc in documents)
                     {
-                        tmpElements.AddRange(Helper.ListAllInstancesInView(doc.Document, new ElementId(viewId), categories));
-                    }
-                    else
-                    {
-                        foreach (Document linkedDoc in documents)
-                        {
-                            if (linkedDoc != null)
-                                tmpElements.AddRange(Helper.ListAllInstancesInView(linkedDoc, new ElementId(viewId), categories));
-                        }
+                        if (linkedDoc != null)
+                            tmpElements.AddRange(Helper.ListAllInstancesInView(linkedDoc, new ElementId(viewId), categories));
                     }
                 }
 
@@ -428,7 +419,7 @@ namespace renrara.Revit.ObjectLibrary
                 var is2022 = DetermineRevitVersion(doc.Document).Version >= RevitVersion.Revit2022 ? true : false;
                 var returnValue = new List<ObjectLite.Opening>();
                 var documents = Helper.ListAllLinkedDocuments(doc.Application, doc.Document);
-                var elements = GetElements(doc, projDetails, documents);
+                var elements = GetElements(doc, projDetails, documents, categories);
 
                 int counter = 1;
                 if (numberDoorsFound != null)
@@ -469,7 +460,7 @@ namespace renrara.Revit.ObjectLibrary
 
                 var is2022 = DetermineRevitVersion(doc.Document).Version >= RevitVersion.Revit2022 ? true : false;
                 var documents = Helper.ListAllLinkedDocuments(doc.Application, doc.Document);
-                var elements = GetElements(doc, projDetails, documents);
+                var elements = GetElements(doc, projDetails, documents, getDoors, getWindows);
 
                 int counter = 1;
                 if (elements != null)
@@ -595,6 +586,7 @@ namespace renrara.Revit.ObjectLibrary
                         }
                         
                         var door = ExtractOpening(doc, projDetails, documents, elements[i], is2022, counter);
+                        if (door == null) continue;
 
                         if (projDetails.ExcludeHiddenOpenings)
                         {
@@ -717,6 +709,7 @@ namespace renrara.Revit.ObjectLibrary
                         }
                         renrara.Revit.ObjectLite.BaseElement tmpEl = RevitHelper.CreateBaseElement(doc.Document.GetElement(el.GroupId));
                         ObjectLite.Opening door = ExtractOpening(doc, projDetails, documents, el, is2022, counter);
+                        if (door == null) continue;
                         returnValue.Add(door);
 
                         if (tmpEl != null && tmpEl.GUID != null)
@@ -789,6 +782,7 @@ namespace renrara.Revit.ObjectLibrary
                         }
 
                         ObjectLite.Opening door = ExtractOpening(doc, projDetails, documents, el, is2022, counter);
+                        if (door == null) continue;
                         returnValue.Add(door);
 
                         try
