@@ -378,7 +378,7 @@ namespace renrara.Revit.ObjectLibrary
                 DefinitionBindingMapIterator iterator = doc.ParameterBindings.ForwardIterator();
                 while (iterator.MoveNext())
                 {
-                    if (parameterNames.Contains(iterator.Key.Name) && (iterator.Key is ExternalDefinition) == shared)
+                    if (parameterNames.Contains(iterator.Key.Name) && (iterator.Key is InternalDefinition internalDefinition && doc.GetElement(internalDefinition.Id) is SharedParameterElement) == shared)
                         remove.Add(iterator.Key);
                 }
 

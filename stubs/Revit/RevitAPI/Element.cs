@@ -225,6 +225,7 @@ namespace Autodesk.Revit.DB
     public class DesignOption : Element { internal DesignOption() { } }
     public class TextNoteType : ElementType { internal TextNoteType() { } }
     public class RevitLinkType : ElementType { internal RevitLinkType() { } }
+    public class SharedParameterElement : Element { internal SharedParameterElement() { } }
 
     public class RevitLinkInstance : Element
     {
