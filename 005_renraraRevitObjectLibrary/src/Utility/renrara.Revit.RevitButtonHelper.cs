@@ -48,7 +48,7 @@ namespace renrara.Revit.ObjectLibrary.Utility
         /// <returns></returns>
         public static PushButtonData GetButtonData(string name, string text, Type function, System.Drawing.Bitmap image, string toolTip)
         {
-            PushButtonData buttonData = new PushButtonData(name, text, Assembly.GetExecutingAssembly().Location, function.FullName);
+            PushButtonData buttonData = new PushButtonData(name, text, function.Assembly.Location, function.FullName);
             buttonData.ToolTip = toolTip;
             buttonData.LongDescription = toolTip;
             ImageSource source = GetIconSource(image);
