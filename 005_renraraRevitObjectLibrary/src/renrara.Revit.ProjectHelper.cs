@@ -107,7 +107,10 @@ namespace renrara.Revit.ObjectLibrary
         public static void ExpandMappings(Project proj)
         {
             if (proj.ParameterMapping == null)
+            {
+                proj.ParameterMapping = new List<ParameterMap>();
                 InitializeMappings(proj);
+            }
         }
 
         /// <summary>
