@@ -34,7 +34,7 @@ namespace renrara.Revit.ObjectLibrary
             {
                 t.Start();
 
-                dataStorage = DataStorage.Create(doc);
+                if (dataStorage == null) dataStorage = DataStorage.Create(doc);
                 dataStorage.Name = name;
 
                 var newEntity = new Entity(renraraProjectIdentifierSchema.GetSchema(true));
