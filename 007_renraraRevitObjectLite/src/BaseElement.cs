@@ -56,7 +56,7 @@ namespace renrara.Revit.ObjectLite {
             if ((object)baseElement == null) {
                 return false;
             } else {
-                return (base.Equals((object)obj)) &&
+                return
                     (GUID == baseElement.GUID &&
                     Name == baseElement.Name &&
                     ElementID == baseElement.ElementID &&
@@ -65,7 +65,7 @@ namespace renrara.Revit.ObjectLite {
         }
 
         public bool Equals(BaseElement b) {
-            return (base.Equals((object)b)) &&
+            return ((object)b != null) &&
                     (GUID == b.GUID &&
                     Name == b.Name &&
                     ElementID == b.ElementID &&
@@ -73,8 +73,7 @@ namespace renrara.Revit.ObjectLite {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode() ^
-                  (!string.IsNullOrEmpty(GUID) ? GUID.GetHashCode() : 0) ^
+            return (!string.IsNullOrEmpty(GUID) ? GUID.GetHashCode() : 0) ^
                   (!string.IsNullOrEmpty(Name) ? Name.GetHashCode() : 0) ^
                    ElementID.GetHashCode() ^ ElementType.GetHashCode();
         }
