@@ -52,7 +52,7 @@ namespace renrara.Revit.ObjectLite
                 return false;
             }
 
-            return base.Equals(obj) && ((this.FrameMaterial == b.FrameMaterial) 
+            return ((this.FrameMaterial == b.FrameMaterial) 
                 && (this.FrameNo == b.FrameNo) && (this.FrameType == b.FrameType)
             && (this.Measurements == b.Measurements));
         }
@@ -60,15 +60,14 @@ namespace renrara.Revit.ObjectLite
         public bool Equals(Frame b)
         {            
 
-            return base.Equals(b) && ((this.FrameMaterial == b.FrameMaterial) 
+            return (object)b != null && ((this.FrameMaterial == b.FrameMaterial) 
                 && (this.FrameNo == b.FrameNo) && (this.FrameType == b.FrameType)
             && (this.Measurements == b.Measurements));
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode()
-                ^ (string.IsNullOrEmpty(this.FrameMaterial) ? 0 : this.FrameMaterial.GetHashCode())                
+            return (string.IsNullOrEmpty(this.FrameMaterial) ? 0 : this.FrameMaterial.GetHashCode())                
                 ^ (string.IsNullOrEmpty(this.FrameNo) ? 0 : this.FrameNo.GetHashCode())            
                 ^ this.Measurements.GetHashCode()
                 ^ (string.IsNullOrEmpty(this.FrameType) ? 0 : this.FrameType.GetHashCode());
@@ -144,7 +143,7 @@ namespace renrara.Revit.ObjectLite
                 return false;
             }
 
-            return base.Equals(obj) &&                                                
+            return 
                 ((this.Area == b.Area)                
                 && (this.Thickness == b.Thickness)
                 && (this.Height == b.Height) 
@@ -158,7 +157,7 @@ namespace renrara.Revit.ObjectLite
                 return false;
             }
 
-            return base.Equals(b) &&
+            return
                 ((this.Area == b.Area) 
                 && (this.Thickness == b.Thickness) 
                  && (this.Width == b.Width) 
@@ -179,8 +178,7 @@ namespace renrara.Revit.ObjectLite
             if (string.IsNullOrEmpty(this.Height))
                 this.Height = "0.00";
 
-            return base.GetHashCode()
-                 ^ this.Area.GetHashCode()
+            return this.Area.GetHashCode()
                  ^ this.Thickness.GetHashCode()
                  ^ this.Width.GetHashCode()
                  ^ this.Height.GetHashCode();
