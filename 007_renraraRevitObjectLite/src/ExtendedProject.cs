@@ -81,7 +81,7 @@ namespace renrara.Revit.ObjectLite {
                 }
 
                 if (value.Length != 1)
-                    value = new XmlNode[1];
+                    value = new XmlNode[] { new XmlDocument().CreateTextNode(String.Concat(Array.ConvertAll(value, n => n == null ? null : n.Value))) };
                 _Message = value[0].Value;
             }
         }
