@@ -30,7 +30,7 @@ namespace renrara.Revit.ObjectLite
                     continue;
                 if (targetProperty.GetSetMethod(true) != null && targetProperty.GetSetMethod(true).IsPrivate)
                     continue;
-                if ((targetProperty.GetSetMethod().Attributes & MethodAttributes.Static) != 0)
+                if ((targetProperty.GetSetMethod(true).Attributes & MethodAttributes.Static) != 0)
                     continue;
                 if (!targetProperty.PropertyType.IsAssignableFrom(srcProp.PropertyType))
                     continue;
@@ -160,6 +160,11 @@ namespace renrara.Revit.ObjectLite
         public static bool CompareLists<T>(T a, T b)
         {
             bool flag = true;
+            // If both are null, or both are same instance, return true.
+            if (object.ReferenceEquals(a, b))
+            {
+                return true;
+            }
             // If one is null, return false.
             if ((object)a == null || (object)b == null)
             {
@@ -184,6 +189,17 @@ namespace renrara.Revit.ObjectLite
                     {
                         flag &= object.Equals(aA.GetValue(i), aB.GetValue(i));
                     }
+                }
+            }
+            else if (a is IEnumerable && b is IEnumerable)
+            {
+                object[] eA = ((IEnumerable)a).Cast<object>().ToArray();
+                object[] eB = ((IEnumerable)b).Cast<object>().ToArray();
+                if (eA.Length != eB.Length)
+                    return false;
+                for (int i = 0; i < eA.Length; i++)
+                {
+                    flag &= Compare<object>(eA[i], eB[i]);
                 }
             }
             else
@@ -241,7 +257,7 @@ namespace renrara.Revit.ObjectLite
                     {
                         var vA = property.GetValue(a);
                         var vB = property.GetValue(b);
-                        flag &= (vA.Equals(vB));
+                        flag &= object.Equals(vA, vB);
                     }
                 }
                 return flag;
