@@ -82,7 +82,7 @@ namespace renrara.Revit.ObjectLite.ISpec
             if (availableColumns.Contains("DeletedDate"))
             {
                 item.Deleted = new ChangeTracking();
-                item.Deleted.ChangeDate = Helper.ConvertNull(reader["DeletedDate"], DateTime.Today);
+                item.Deleted.ChangeDate = Helper.ConvertNull(reader["DeletedDate"], item.Deleted.ChangeDate);
                 if (availableColumns.Contains("DeletedBy"))
                 {
                     item.Deleted.ResponsibleUser = new ISpecUser()
