@@ -91,6 +91,10 @@ namespace renrara.Revit.ObjectLite.ISpec {
                     };
             }
 
+            if (availableColumns.Contains("CountryCode"))
+                region.Country = new Country(region.Country) {
+                    CountryCode = Helper.ConvertNull(reader["CountryCode"], String.Empty)
+                };
             return region;
         }
         public override string ToString() {
