@@ -269,7 +269,13 @@ namespace renrara.Revit.ObjectLite
 
                 if (value.Length != 1)
                 {
-                    value = new XmlNode[1];
+                    StringBuilder text = new StringBuilder();
+                    foreach (XmlNode node in value)
+                    {
+                        text.Append(node.Value);
+                    }
+                    this._Message = text.ToString();
+                    return;
                 }
 
                 this._Message = value[0].Value;
