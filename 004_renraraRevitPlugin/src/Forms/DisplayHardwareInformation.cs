@@ -129,7 +129,7 @@ namespace renrara.Revit.Plugin.Forms
             if (lvHardwareSet.SelectedItems.Count > 0)
             {
                 renrara.Revit.ObjectLite.Hardware.Hardware hw = (renrara.Revit.ObjectLite.Hardware.Hardware)lvHardwareSet.SelectedItems[0].Tag;
-                if (!String.IsNullOrEmpty(hw.Image))
+                if (!String.IsNullOrEmpty(hw.Image) && System.IO.File.Exists(hw.Image))
                 {
                     pbHardwareCodeImage.Image = System.Drawing.Image.FromFile(hw.Image);
                     return;
