@@ -128,7 +128,7 @@ namespace renrara.ISpec.ObjectLibrary
             if (availableColumns.Contains("DeletedDate"))
             {
                 c.Deleted = new ChangeTracking();
-                c.Deleted.ChangeDate = Utility.ConvertNull<DateTime>(reader["DeletedDate"], DateTime.Today);
+                c.Deleted.ChangeDate = Utility.ConvertNull<DateTime>(reader["DeletedDate"], c.Deleted.ChangeDate);
 
                 if (availableColumns.Contains("DeletedBy"))
                 {
