@@ -124,6 +124,13 @@ namespace renrara.ISpec.ObjectLibrary
                     CountryName = Utility.ConvertNull(reader["CountryName"], string.Empty)
                 };
             }
+            if (availableColumns.Contains("CountryCode"))
+            {
+                region.Country = new Country(region.Country)
+                {
+                    CountryCode = Utility.ConvertNull(reader["CountryCode"], string.Empty)
+                };
+            }
             return region;
         }
 
