@@ -26,7 +26,7 @@ namespace renrara.ISpec.ObjectLibrary
     public object Clone()
     {
       Country country = (Country)MemberwiseClone();
-      if (Regions == null || Regions.Count == 0)
+      if (Regions == null)
       {
         return country;
       }

@@ -24,7 +24,7 @@ namespace renrara.Revit.ObjectLite.ISpec {
         #region ICloneable Members
         public object Clone() {
             Country newInstance = (Country)MemberwiseClone();
-            if (Regions == null || Regions.Count == 0)
+            if (Regions == null)
                 return newInstance;
 
             newInstance.Regions = new List<Region>();
