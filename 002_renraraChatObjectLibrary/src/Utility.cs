@@ -39,7 +39,7 @@ namespace renrara.Chat.ObjectLibrary
                     {
                         continue;
                     }
-                    if (((targetProperty.GetSetMethod().Attributes & MethodAttributes.Static) != 0))
+                    if (((targetProperty.GetSetMethod(true).Attributes & MethodAttributes.Static) != 0))
                     {
                         continue;
                     }
