@@ -451,6 +451,12 @@ namespace renrara.Revit.Plugin.Forms
                 RevitLogger.Log("No password confirmation - Not allowed to continue");
                 pass = false;
             }
+            else if (this.txtUserPassword.Text != this.txtUserPasswordConfirm.Text)
+            {
+                spRegistration.SetError(txtUserPasswordConfirm, "Passwords do not match", DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
+                RevitLogger.Log("Passwords do not match - Not allowed to continue");
+                pass = false;
+            }
 
             if (!TermsAndConditionsAgreed())
             {
