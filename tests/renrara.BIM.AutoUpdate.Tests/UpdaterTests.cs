@@ -120,5 +120,13 @@ namespace AutoUpdate.Tests
             Assert.Equal(oldA, File.ReadAllBytes(a.FullPath));
             Assert.Equal(oldB, File.ReadAllBytes(b.FullPath));
         }
+
+        [Fact]
+        public void A_token_answer_is_read_when_the_wanted_field_is_last_or_missing()
+        {
+            Assert.Equal("3600", Services.Extract("{\"access_token\":\"abc\",\"expires_in\":3600}", "expires_in\":", ","));
+            Assert.Equal("false", Services.Extract("{\"active\":false}", "active\":", ","));
+            Assert.Equal(string.Empty, Services.Extract("{\"active\":false}", "exp\":", ","));
+        }
     }
 }

@@ -67,6 +67,22 @@ namespace renrara.Libraries.Tests
         }
 
         [Fact]
+        public void ProductsFromTableKeepTheRowsAfterAnEmptyTextCell()
+        {
+            var table = new DataTable();
+            table.Columns.Add("ProductID", typeof(long));
+            table.Columns.Add("ProductCode", typeof(string));
+            table.Rows.Add(1L, DBNull.Value);
+            table.Rows.Add(2L, "B2");
+
+            List<Product> products = Product.Extract(table);
+
+            Assert.Equal(2, products.Count);
+            Assert.Null(products[0].ProductCode);
+            Assert.Equal("B2", products[1].ProductCode);
+        }
+
+        [Fact]
         public void CloneAndGetDifferences()
         {
             Product a = Product.Extract(ProductRow(8L));

@@ -56,6 +56,18 @@ namespace renrara.Revit.ObjectLibrary.Tests
         }
 
         [Fact]
+        public void Openings_shown_in_the_views_chosen_for_export_are_kept()
+        {
+            UIDocument uidoc = SampleModel.Open();
+            var project = new Project();
+            project.ExportViewID.Add(111); // floor plan "Level 2"
+
+            var document = new OpeningsDocument(uidoc, project, true);
+
+            Assert.Equal(new[] { "D201", "D202" }, document.Openings.Select(o => o.Mark).OrderBy(m => m));
+        }
+
+        [Fact]
         public void Extraction_reads_the_renrara_parameters_it_binds_to_the_doors()
         {
             UIDocument uidoc = SampleModel.Open();

@@ -374,6 +374,31 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
+        public void Register_WithAPasswordConfirmationThatDiffers_SendsNothing()
+        {
+            using (var script = new DialogScript()
+                .Then("NewMain", form =>
+                {
+                    var countries = DialogScript.Field<ComboBox>(form, "cmbCountry");
+                    countries.SelectedIndex = countries.Items.Cast<Country>().ToList().FindIndex(c => c.CountryCode == "GB");
+                    foreach (var (field, text) in new[] { ("txtFirstName", "Test"), ("txtLastName", "User"), ("txtCompanyName", "Practice"), ("txtPhoneNumber", "0123"),
+                                                          ("txtEmail", "mistyped@example.test"), ("txtUserPassword", "Secret#1"), ("txtUserPasswordConfirm", "Secret#2") })
+                        DialogScript.Type(form, field, text);
+                    DialogScript.Field<CheckBox>(form, "chkTerms").Checked = true;
+                    DialogScript.Field<CheckBox>(form, "chkPrivacy").Checked = true;
+                    DialogScript.Click(form, "btnNext");
+                    form.Close();
+                }))
+            using (var register = new NewMain(null))
+            {
+                register.ShowDialog();
+                Assert.Equal(0, script.Left);
+            }
+
+            Assert.DoesNotContain("mistyped@example.test", service.ReadFile("registrations.xml"));
+        }
+
+        [Fact]
         public void ResetPassword_WithTheMailedCode_SetsTheNewPasswordAndLogsOn()
         {
             Registration user = RegisteredUser("forgot@example.test");

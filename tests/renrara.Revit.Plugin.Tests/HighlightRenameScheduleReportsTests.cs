@@ -240,6 +240,23 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
+        public void Rename_ByTypeMark_AnOpeningWithoutATypeMarkKeepsItsMark_TheOthersAreRenamed()
+        {
+            using (var t = new Transaction(doc.Document, "RenameOpenings"))
+            {
+                t.Start();
+                doc.Document.GetElement(new ElementId(72)).get_Parameter(BuiltInParameter.ALL_MODEL_TYPE_MARK).Set(string.Empty);   // the window's type
+                using (UpdateMark form = OpenUpdateMark())
+                {
+                    ((ComboBox)Field(form, "cbFirstOption")).SelectedIndex = 0;
+                    Answering(Yes, () => Click(form, "btnOK_Click"));
+                }
+                t.Commit();
+            }
+            Assert.Equal(new[] { "D101", "D201", "D102", "D202", "W101" }, new long[] { 100, 101, 102, 103, 104 }.Select(Mark));
+        }
+
+        [Fact]
         public void Schedule_CreatesTheIronmongerySchedulesFromTheParameterMapping_ReplacingThoseMadeBefore()
         {
             Import((100, "HS-01", "3 x H100"));

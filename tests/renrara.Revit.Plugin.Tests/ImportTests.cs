@@ -130,6 +130,49 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
+        public void ImportManager_WithTheLinkedModelExported_ReadsEachDoorOnce_AndTheLinkedDoor()
+        {
+            UIDocument doc = OpenModel();
+            Project project = PrepareImport(doc);
+            project.ExportDocuments.Add("SampleLink");
+            ImportManager.Initialize(project, doc);
+
+            Assert.True(ImportManager.ExtractOpeningsFromFile(Specification, true, true));
+
+            var openings = ImportManager.ImportedDocument.Openings;
+            Assert.Single(openings, op => op.ElementID == D101);
+            Assert.Single(openings, op => op.Mark == "L101");
+        }
+
+        [Fact]
+        public void DownloadSpecification_OffersTheHighestVersionOfEachProject()
+        {
+            Registration user = LogOnUser("versions@example.test", "Import Hardware");
+            string specifications = Path.Combine(service.DataFolder, "specifications", user.UserID.ToString());
+            foreach (string version in new[] { "9", "10" })
+                File.Copy(Specification, Path.Combine(specifications, SpecificationName.Replace("-1.json", "-" + version + ".json")));
+            UIDocument doc = OpenModel();
+            doc.Document.Save();
+            projectFiles.Add(Path.Combine(ProjectManagement.ProjectsFolder, ProjectManagement.InitializeProject(doc).GUID + ".xml"));
+
+            List<SpecificationFile> offered = null;
+            using (new DialogDriver(form =>
+            {
+                if (form is SelectSpecification)
+                    offered = (List<SpecificationFile>)Control<DevExpress.XtraGrid.GridControl>(form, "gcFiles").DataSource;
+                else if (form is ImportHardwareOptions)
+                    Control<Button>(form, "btnDownload").PerformClick();
+                form.Close();
+            }))
+            {
+                string message = string.Empty;
+                new Commands.Import().Execute(new ExternalCommandData(doc.Application), ref message, new ElementSet());
+            }
+
+            Assert.Equal("10", offered.Single(file => file.ProjectName == "SampleModel").Version);
+        }
+
+        [Fact]
         public void ImportManager_RefusesAFileThatIsNoSpecification()
         {
             UIDocument doc = OpenModel();

@@ -271,6 +271,41 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
+        public void Handing_AfterSortingTheGrid_EachDoorGetsItsOwnHanding()
+        {
+            var script = new Script()
+                .When(() => Shown<Forms.Options>() != null, () => Click(Shown<Forms.Options>(), "btnHanding_Click"))
+                .When(() => Shown<Forms.Handing>() != null, () =>
+                {
+                    var grid = Control<DataGridView>(Shown<Forms.Handing>(), "dgvHanding");
+                    grid.Sort(grid.Columns[0], System.ComponentModel.ListSortDirection.Descending);
+                    Click(Shown<Forms.Handing>(), "btnOK_Click");
+                })
+                .When(() => Shown<Forms.Handing>() == null, () => Click(Shown<Forms.Options>(), "btnOK_Click"));
+            RunOptions(script);
+
+            Assert.Equal("LH", doc.Document.GetElement(new ElementId(100L)).LookupParameter("Door Handing").AsString());
+            Assert.Equal("RHR", doc.Document.GetElement(new ElementId(102L)).LookupParameter("Door Handing").AsString());
+        }
+
+        [Fact]
+        public void AProjectFileThatCannotBeRead_IsKeptAside_AndTheProjectIsSavedAgain()
+        {
+            Project project = ProjectManagement.InitializeProject(doc);
+            ProjectManagement.SaveProject(project);
+            File.WriteAllText(ProjectFile(project), "<Project");
+
+            Project fresh = ProjectManagement.InitializeProject(doc);
+            fresh.DoorCategories.Add((long)BuiltInCategory.OST_Doors);
+            ProjectManagement.SaveProject(fresh);
+
+            string aside = Assert.Single(Directory.GetFiles(ProjectManagement.ProjectsFolder, project.GUID + ".xml.*.unreadable"));
+            Assert.Equal("<Project", File.ReadAllText(aside));
+            File.Delete(aside);
+            Assert.Equal(new List<long> { (long)BuiltInCategory.OST_Doors }, ProjectManagement.InitializeProject(doc).DoorCategories);
+        }
+
+        [Fact]
         public void RemoveSpecification_EmptiesTheRenraraParametersAndClearsTheProjectDocuments()
         {
             Project project = ProjectManagement.InitializeProject(doc);
