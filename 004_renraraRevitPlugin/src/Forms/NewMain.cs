@@ -451,6 +451,12 @@ namespace renrara.Revit.Plugin.Forms
                 RevitLogger.Log("No password confirmation - Not allowed to continue");
                 pass = false;
             }
+            else if (this.txtUserPassword.Text != this.txtUserPasswordConfirm.Text)
+            {
+                spRegistration.SetError(txtUserPasswordConfirm, "Passwords do not match", DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
+                RevitLogger.Log("Passwords do not match - Not allowed to continue");
+                pass = false;
+            }
 
             if (!TermsAndConditionsAgreed())
             {
@@ -1155,6 +1161,10 @@ namespace renrara.Revit.Plugin.Forms
             }
 
             var selected = (cmbCountry.SelectedItem as Country);
+            if (selected == null)
+            {
+                return;
+            }
             Services.Initialize(selected?.CountryCode);
 
             var exists = Task.Run(async () => await ServiceClient.CheckEmailExists(Encryption.SerializeAndEncrypt(
