@@ -1,4 +1,4 @@
-// Stands in for the rest of DevExpress that 004 names: the gallery (XtraBars.Ribbon), the widget document manager
+// Stands in for the rest of DevExpress that the add-in names: the gallery (XtraBars.Ribbon), the widget document manager
 // (XtraBars.Docking2010), the PDF viewer (XtraPdfViewer) and the printing link (XtraPrinting, XtraPrintingLinks).
 // The gallery draws its items' images and captions in rows; the document manager lays its documents out in split
 // panels and asks QueryControl for their controls; the PDF viewer only names the document it was given; printing is

@@ -49,7 +49,7 @@ namespace RevitHost
         public HostForm(string[] args)
         {
             // the add-in's build output, unless --addin names another
-            addinPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../004_renraraRevitPlugin/bin/Debug/net48/renrara.Revit.Plugin.dll"));
+            addinPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../renrara.Revit.Plugin/bin/Debug/net48/renrara.Revit.Plugin.dll"));
             for (int i = 0; i < args.Length; i++)
             {
                 string next = i + 1 < args.Length && !args[i + 1].StartsWith("--") ? args[i + 1] : null;

@@ -10,7 +10,7 @@ port="${1:-8765}"
 data="${2:-$HOME/renrara-ws-data}"
 model="$HOME/renrara-model"
 
-for project in 004_renraraRevitPlugin/renrara.Revit.Plugin.csproj 001_AutoUpdate/renrara.BIM.AutoUpdate.csproj \
+for project in renrara.Revit.Plugin/renrara.Revit.Plugin.csproj renrara.BIM.AutoUpdate/renrara.BIM.AutoUpdate.csproj \
                stubs/Host/RevitHost.csproj stubs/WebService/renrara.WebService.Stub.csproj; do
   dotnet build "$root/$project" -nologo -v q
 done

@@ -1,4 +1,4 @@
-// Stands in for the ObjectListView library's CheckStateRenderer (BrightIdeasSoftware): 004's UserPassword makes one and uses it no further.
+// Stands in for the ObjectListView library's CheckStateRenderer (BrightIdeasSoftware): the add-in's UserPassword makes one and uses it no further.
 namespace BrightIdeasSoftware
 {
     public class CheckStateRenderer

@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 namespace AutoUpdate.Tests
 {
     /// <summary>
-    /// The web-service stand-in (stubs/WebService) on a free 127.0.0.1 port with a temporary data folder; 001's client pointed at it.
+    /// The web-service stand-in (stubs/WebService) on a free 127.0.0.1 port with a temporary data folder; the updater's client pointed at it.
     /// </summary>
     public sealed class StandIn : IDisposable
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace renrara.Libraries.Tests
 {
-    /// <summary>002 renrara.Chat.ObjectLibrary: chat history between a BIM user and an ISpec user.</summary>
+    /// <summary>renrara.Chat.ObjectLibrary: chat history between a BIM user and an ISpec user.</summary>
     public class ChatObjectLibraryTests
     {
         [Fact]

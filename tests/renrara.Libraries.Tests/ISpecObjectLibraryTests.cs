@@ -7,7 +7,7 @@ using Xunit;
 
 namespace renrara.Libraries.Tests
 {
-    /// <summary>003 renrara.ISpec.ObjectLibrary: specification data objects.</summary>
+    /// <summary>renrara.ISpec.ObjectLibrary: specification data objects.</summary>
     public class ISpecObjectLibraryTests
     {
         static IDataReader ProductRow(object modifiedBy) => TestData.Reader(

@@ -11,7 +11,7 @@ using HardwareItem = renrara.Revit.ObjectLite.Hardware.Hardware;
 
 namespace renrara.Libraries.Tests
 {
-    /// <summary>007 renrara.Revit.ObjectLite: the add-in's data model.</summary>
+    /// <summary>renrara.Revit.ObjectLite: the add-in's data model.</summary>
     public class ObjectLiteTests
     {
         static Opening Door(string guid, string mark) =>
@@ -130,7 +130,7 @@ namespace renrara.Libraries.Tests
             Assert.NotEqual(Project.CreateHash(1, p), Project.CreateHash(2, p));
         }
 
-        // CryptoHelper is internal (visible to 004 only); the tests reach it by reflection.
+        // CryptoHelper is internal (visible to the add-in only); the tests reach it by reflection.
         static readonly Type Crypto = typeof(Helper).Assembly.GetType("renrara.Revit.ObjectLite.CryptoHelper");
 
         static object Call(object target, string method, params object[] args)

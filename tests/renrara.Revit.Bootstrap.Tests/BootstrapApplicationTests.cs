@@ -10,7 +10,7 @@ using Xunit;
 namespace renrara.Revit.Bootstrap.Tests
 {
     /// <summary>
-    /// 006 on .NET 8: Revit 2025+ starts BootstrapApplication, which picks the payload for the Revit update,
+    /// The bootstrap on .NET 8: Revit 2025+ starts BootstrapApplication, which picks the payload for the Revit update,
     /// loads renrara.Revit.Plugin.dll with its dependencies into its own load context and starts renraraPlugin.
     /// Each test lays out an add-in folder of its own: Bootstrap/renrara.Revit.Bootstrap.dll beside "BIM App 2025" and "BIM App 2027".
     /// </summary>
@@ -102,7 +102,7 @@ namespace renrara.Revit.Bootstrap.Tests
             return (IExternalApplication)Activator.CreateInstance(bootstrapType);
         }
 
-        /// <summary>Copies the payload build (004's output, or the test payload while 004 is not built) into the add-in folder.</summary>
+        /// <summary>Copies the payload build (the add-in's output, or the test payload while the add-in is not built) into the add-in folder.</summary>
         private void PlacePayload(string folderName)
         {
             var source = Path.Combine(AppContext.BaseDirectory, "payload");

@@ -3,7 +3,7 @@ using System.IO;
 using Autodesk.Revit.UI;
 using Xunit;
 
-// 005 keeps static caches (Opening.TypeParams, ...): run the tests one after another.
+// renrara.Revit.ObjectLibrary keeps static caches (Opening.TypeParams, ...): run the tests one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace renrara.Revit.ObjectLibrary.Tests

@@ -30,11 +30,11 @@ namespace renrara.Revit.Plugin.Tests
             typeof(AccountManagement).GetField("_Countries", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
-        /// <summary>The command classes of 004_renraraRevitPlugin/src/Commands/*.cs, as written there (built or not).</summary>
+        /// <summary>The command classes of renrara.Revit.Plugin/src/Commands/*.cs, as written there (built or not).</summary>
         private static List<string> CommandClassesInSource()
         {
             string commands = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..",
-                "004_renraraRevitPlugin", "src", "Commands"));
+                "renrara.Revit.Plugin", "src", "Commands"));
             return Directory.GetFiles(commands, "*.cs")
                 .SelectMany(file => Regex.Matches(File.ReadAllText(file), @"class\s+(\w+)\s*:\s*(Autodesk\.Revit\.UI\.)?IExternalCommand").Cast<Match>())
                 .Select(match => "renrara.Revit.Plugin.Commands." + match.Groups[1].Value)

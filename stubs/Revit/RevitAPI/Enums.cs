@@ -1,5 +1,5 @@
 // Stands in for Revit's RevitAPI.dll: the enumerations the add-in names.
-// The numbers are the stand-in's own, except the four parameter ids that 005 Opening.cs compares as raw numbers.
+// The numbers are the stand-in's own, except the four parameter ids that renrara.Revit.ObjectLibrary's Opening.cs compares as raw numbers.
 using System;
 
 namespace Autodesk.Revit.DB

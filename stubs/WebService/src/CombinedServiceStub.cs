@@ -1,5 +1,5 @@
-// Stands in for the maker's "Combined" web service: the operations of ICombined/IRegistration that the add-in (004) and
-// the updater (001) call, plus the agreement calls the add-in makes over plain HTTP. Each answer is what the caller uses.
+// Stands in for the maker's "Combined" web service: the operations of ICombined/IRegistration that the add-in and
+// the updater call, plus the agreement calls the add-in makes over plain HTTP. Each answer is what the caller uses.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stands in for the maker's web service: its database, kept as plain XML/text files in the data folder,
-// and the client's wire encoding (XmlSerializer + the 007 CryptoHelper cipher with the add-in's key).
+// and the client's wire encoding (XmlSerializer + renrara.Revit.ObjectLite's CryptoHelper cipher with the add-in's key).
 using System;
 using System.IO;
 using System.Security;
@@ -67,7 +67,7 @@ namespace renrara.WebService.Stub
     /// <summary>The add-in's encoding of service arguments: XML (XmlSerializer) encrypted with CryptoHelper.</summary>
     internal static class Wire
     {
-        // the add-in's key (005_renraraRevitObjectLibrary/src/Helper.cs GetEncryptionKey)
+        // the add-in's key (renrara.Revit.ObjectLibrary/src/Helper.cs GetEncryptionKey)
         private const string KeyText = "ENCRYPTION_KEY_PLACEHOLDER";
 
         private static SecureString Key()

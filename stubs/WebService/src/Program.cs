@@ -1,5 +1,5 @@
 // Stands in for the maker's web service hosts on 127.0.0.1: the "Combined" SOAP service (ICombined, IRegistration),
-// the file host (FileURL), the agreement calls under APIURL and the OIDC token/introspection endpoints that 001 asks.
+// the file host (FileURL), the agreement calls under APIURL and the OIDC token/introspection endpoints that the updater asks.
 // Usage: renrara.WebService.Stub.exe <port> <datafolder>
 using System;
 using System.Collections.Concurrent;
@@ -122,7 +122,7 @@ namespace renrara.WebService.Stub
             }
         }
 
-        /// <summary>Client-credentials token: any client gets a bearer token for an hour (compact JSON, as 001's Extract reads it).</summary>
+        /// <summary>Client-credentials token: any client gets a bearer token for an hour (compact JSON, as the updater's Extract reads it).</summary>
         private static void Token(HttpListenerContext context)
         {
             ReadBody(context.Request);

@@ -1,5 +1,5 @@
 // Stands in for the maker's "Combined" WCF service host: answers SOAP 1.1 as a BasicHttpBinding client sends it.
-// The operation is found by the SOAPAction header among the Actions of the contract (004 CombinedService/combinedService.cs),
+// The operation is found by the SOAPAction header among the Actions of the contract (the add-in's CombinedService/combinedService.cs),
 // its parts are read and written with DataContractSerializer, as WCF does for that contract.
 using System;
 using System.Collections.Generic;

@@ -13,9 +13,9 @@ using renrara.Revit.ObjectLite;
 namespace renrara.Revit.Plugin
 {
     /// <summary>
-    /// The add-in: Revit (through 006's bootstrap) starts it. It loads the user's registration, finds the service,
+    /// The add-in: Revit (through renrara.Revit.Bootstrap) starts it. It loads the user's registration, finds the service,
     /// makes the ribbon with a button per command and shows the buttons as the user's function access allows;
-    /// on shutdown it starts the updater (001). Its static state is read by the commands, forms and access checks.
+    /// on shutdown it starts the updater (renrara.BIM.AutoUpdate). Its static state is read by the commands, forms and access checks.
     /// </summary>
     public partial class renraraPlugin : IExternalApplication
     {
@@ -221,7 +221,7 @@ namespace renrara.Revit.Plugin
         }
 
         /// <summary>
-        /// Starts the updater (001) beside the add-in with the user's country and the Revit year.
+        /// Starts the updater (renrara.BIM.AutoUpdate) beside the add-in with the user's country and the Revit year.
         /// </summary>
         private static void StartAutoUpdate()
         {

@@ -1,6 +1,6 @@
 namespace AutoUpdate.CombinedService
 {
-    // The contract is the add-in's CombinedService/combinedService.cs (linked in): 001's client speaks its two interfaces through one address.
+    // The contract is the add-in's CombinedService/combinedService.cs (linked in): the updater's client speaks its two interfaces through one address.
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName = "CombinedService.ICombined")]
     internal interface ICombined : renrara.Revit.Plugin.CombinedService.ICombined, renrara.Revit.Plugin.CombinedService.IRegistration
     {
