@@ -52,7 +52,7 @@ namespace renrara.Revit.Plugin
             bool check = this.GUIDIndex.ContainsKey(highlight.GUID);            
         }
 
-        private void DisplayOpenings2(OpeningsDocument document, bool autoCheck = true)
+        private void DisplayOpeningsList(OpeningsDocument document, bool autoCheck = true)
         {
             try
             {
@@ -92,11 +92,11 @@ namespace renrara.Revit.Plugin
             }
             catch (Exception ex)
             {
-                RevitLogger.Log("DisplayOpenings2()", ex);
+                RevitLogger.Log("DisplayOpeningsList()", ex);
             }
         }
 
-        private void DisplayOpenings3(OpeningsDocument document, bool autoCheck = true)
+        private void DisplayOpeningsWithParameters(OpeningsDocument document, bool autoCheck = true)
         {
             try
             {
@@ -340,7 +340,7 @@ namespace renrara.Revit.Plugin
             }
             catch (Exception ex)
             {
-                RevitLogger.Log("DisplayOpenings2()", ex);
+                RevitLogger.Log("DisplayOpeningsWithParameters()", ex);
             }
         }
 
@@ -409,7 +409,7 @@ namespace renrara.Revit.Plugin
 
         private void selectAndCheckAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.DisplayOpenings3(this.OpeningsDocument);
+            this.DisplayOpeningsWithParameters(this.OpeningsDocument);
         }
 
         private void selectAndCheckNoneToolStripMenuItem_Click(object sender, EventArgs e)
@@ -419,7 +419,7 @@ namespace renrara.Revit.Plugin
                 opening.Selected = false;
             }
 
-            this.DisplayOpenings3(this.OpeningsDocument, false);
+            this.DisplayOpeningsWithParameters(this.OpeningsDocument, false);
             this.gvParameters.ClearSelection();
         }
 
@@ -502,21 +502,21 @@ namespace renrara.Revit.Plugin
 
             if (this.chkUnspecified.Checked == true)
             {
-                OpeningsDocument newDocumentt = new OpeningsDocument();
+                OpeningsDocument newDocument = new OpeningsDocument();
 
                 this._AllOpenings.Openings.ForEach(opening =>
                 {
                     if (opening.HardwareSet == null || string.IsNullOrEmpty(opening.HardwareSetNo))
                     {
-                        newDocumentt.Openings.Add(opening);
+                        newDocument.Openings.Add(opening);
                     }
                 });
 
-                this.DisplayOpenings3(newDocumentt);
+                this.DisplayOpeningsWithParameters(newDocument);
             }
             else
             {
-                this.DisplayOpenings3(this._AllOpenings);
+                this.DisplayOpeningsWithParameters(this._AllOpenings);
             }
         }
 
@@ -538,7 +538,7 @@ namespace renrara.Revit.Plugin
                 RevitLogger.Log("PreviewOpenings_Load() - OpeningsDocument is null - no openings will be displayed");
             }
 
-            this.DisplayOpenings3(this.OpeningsDocument);
+            this.DisplayOpeningsWithParameters(this.OpeningsDocument);
         }
 
         private void bgvOpenings_RowStyle(object sender, RowStyleEventArgs e)

@@ -92,7 +92,7 @@ namespace renrara.Revit.Plugin.Forms
         
 
 
-        private void DisplayOpenings2(OpeningsDocument document, bool autoCheck = true)
+        private void DisplayOpeningsList(OpeningsDocument document, bool autoCheck = true)
         {
             try
             {
@@ -121,11 +121,11 @@ namespace renrara.Revit.Plugin.Forms
             }
             catch (Exception ex)
             {
-                RevitLogger.Log("DisplayOpenings2()", ex);
+                RevitLogger.Log("DisplayOpeningsList()", ex);
             }
         }
 
-        private void DisplayOpenings3(OpeningsDocument document, bool autoCheck = true)
+        private void DisplayOpeningsWithParameters(OpeningsDocument document, bool autoCheck = true)
         {
             try
             {
@@ -345,7 +345,7 @@ namespace renrara.Revit.Plugin.Forms
             }
             catch (Exception ex)
             {
-                RevitLogger.Log("DisplayOpenings2()", ex);
+                RevitLogger.Log("DisplayOpeningsWithParameters()", ex);
             }
         }
         
@@ -408,14 +408,14 @@ namespace renrara.Revit.Plugin.Forms
         
         private void selectAndCheckAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.DisplayOpenings3(OpeningsDocument, true);
+            this.DisplayOpeningsWithParameters(OpeningsDocument, true);
 
         }
 
         private void selectAndCheckNoneToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (var o in OpeningsDocument.Openings) o.Selected = false;
-            this.DisplayOpenings3(OpeningsDocument, false);
+            this.DisplayOpeningsWithParameters(OpeningsDocument, false);
         }
 
         private void checkSelectedToolStripMenuItem_Click(object sender, EventArgs e)
@@ -500,11 +500,11 @@ namespace renrara.Revit.Plugin.Forms
                     }
                 });
 
-                DisplayOpenings3(document);
+                DisplayOpeningsWithParameters(document);
             }
             else
             {
-                DisplayOpenings3(OpeningsDocument);
+                DisplayOpeningsWithParameters(OpeningsDocument);
             }
         }
 
@@ -525,7 +525,7 @@ namespace renrara.Revit.Plugin.Forms
             {
                 RevitLogger.Log("PreviewOpenings_Load() - OpeningsDocument is null - no openings will be displayed");
             }
-            DisplayOpenings3(OpeningsDocument);
+            DisplayOpeningsWithParameters(OpeningsDocument);
         }
 
         private void bgvOpenings_RowStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs e)
