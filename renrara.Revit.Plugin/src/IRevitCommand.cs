@@ -6,7 +6,7 @@ using Autodesk.Revit.UI;
 
 namespace renrara.Revit.Plugin
 {
-    public interface IShallDestroyYou : IExternalCommand
+    public interface IRevitCommand : IExternalCommand
     {
         UIApplication RevitApp { get; set; }
         UIDocument RevitDoc { get; set; }
