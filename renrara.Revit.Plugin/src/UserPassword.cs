@@ -154,11 +154,11 @@ namespace renrara.Revit.Plugin
 			}
 			if (this.txtCurrent.Enabled)
 			{
-				int num = Task.Run(() => ServiceClient.GetLogonAttempts(Encryption.SerializeAndEncrypt(new Registration
+				int logonAttempts = Task.Run(() => ServiceClient.GetLogonAttempts(Encryption.SerializeAndEncrypt(new Registration
 				{
 					MachineIdentifier = FingerPrint.NewValue()
 				}))).GetAwaiter().GetResult();
-				if (num >= 10)
+				if (logonAttempts >= AccountManagement.MaxLogonAttempts)
 				{
 					RevitLogger.Log("Logon attempts have been exceeded. Change Password not available.");
 					return;
@@ -174,8 +174,7 @@ namespace renrara.Revit.Plugin
 				{
 					dbPass.AppendChar(c);
 				}
-				bool flag = !Encryption.IsEqualTo(curr, dbPass);
-				if (flag)
+				if (!Encryption.IsEqualTo(curr, dbPass))
 				{
 					Task.Run(delegate
 					{
@@ -205,8 +204,7 @@ namespace renrara.Revit.Plugin
 			}
 			if (this.IsReset)
 			{
-				bool flag2 = Task.Run(() => ServiceClient.ResetUpdatePassword(Encryption.SerializeAndEncrypt(this.Registration), Encryption.Encrypt(this.txtUserPassword.Text)).GetAwaiter().GetResult()).Result;
-				if (flag2)
+				if (Task.Run(() => ServiceClient.ResetUpdatePassword(Encryption.SerializeAndEncrypt(this.Registration), Encryption.Encrypt(this.txtUserPassword.Text)).GetAwaiter().GetResult()).Result)
 				{
 					MessageBox.Show("Successfully Updated Password.\n\nYou will be asked to logon to confirm changes and load your profile.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					using (Logon logon = new Logon(this.Registration.EmailAddress, this.Registration.CountryIdx))
@@ -230,8 +228,7 @@ namespace renrara.Revit.Plugin
 				MessageBox.Show("Error updating password...\nPlease try again later", "Update Password Failed", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			bool flag3 = Task.Run(() => ServiceClient.UpdatePassword(Encryption.SerializeAndEncrypt(this.Registration), Encryption.Encrypt(this.txtUserPassword.Text)).GetAwaiter().GetResult()).Result;
-			if (flag3)
+			if (Task.Run(() => ServiceClient.UpdatePassword(Encryption.SerializeAndEncrypt(this.Registration), Encryption.Encrypt(this.txtUserPassword.Text)).GetAwaiter().GetResult()).Result)
 			{
 				this.Registration.UserPassword = Encryption.Encrypt(this.txtUserPassword.Text);
 				WindowsRegistry.UpdateUserPassword(this.Registration);
@@ -249,35 +246,35 @@ namespace renrara.Revit.Plugin
 
         private void txtUserPassword_EditValueChanged(object sender, EventArgs e)
 		{
-			bool res = false;
-			bool res1 = false;
-			bool res2 = false;
-			bool resLenth = false;
+			bool hasCapital = false;
+			bool hasNumber = false;
+			bool hasSpecial = false;
+			bool hasMinLength = false;
 
 			if (this.txtUserPassword.Text.Length >= 8)
 			{
-				resLenth = true;
+				hasMinLength = true;
 			}
 
 			foreach (char c in this.txtUserPassword.Text)
 			{
 				if (char.IsUpper(c))
 				{
-					res = true;
+					hasCapital = true;
 				}
 				if (char.IsNumber(c))
 				{
-					res1 = true;
+					hasNumber = true;
 				}
 				if (char.IsPunctuation(c) || char.IsSeparator(c) || char.IsSymbol(c))
 				{
-					res2 = true;
+					hasSpecial = true;
 				}
 			}
-			this.chkCapital.Checked = res;
-			this.chkMinLength.Checked = resLenth;
-			this.chkNumber.Checked = res1;
-			this.chkSpecial.Checked = res2;
+			this.chkCapital.Checked = hasCapital;
+			this.chkMinLength.Checked = hasMinLength;
+			this.chkNumber.Checked = hasNumber;
+			this.chkSpecial.Checked = hasSpecial;
 		}
 
 		private void txtUserPasswordConfirm_KeyDown(object sender, KeyEventArgs e)
