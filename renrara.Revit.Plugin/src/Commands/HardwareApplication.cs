@@ -210,7 +210,7 @@ namespace renrara.Revit.Plugin.Commands
                         List<Autodesk.Revit.DB.Document> linkedDocs = Helper.ListAllLinkedDocuments(RevitApp, RevitDoc.Document);
                         //Check which opening guids exist within model
                         Dictionary<string,string> dictAssignedHwSets = new Dictionary<string, string>();
-                        Dictionary<string,List<string>> dictIronmonerySets = new Dictionary<string, List<string>>();
+                        Dictionary<string,List<string>> dictIronmongerySets = new Dictionary<string, List<string>>();
                         foreach (Opening op in mha.UpdatedOpenings)
                         {
                             if (!string.IsNullOrEmpty(op.GUID))

@@ -68,7 +68,7 @@ namespace renrara.Revit.Plugin.Commands
                 var doorlink = proj.DoorLinkParameterName;
                 var handing = proj.HandingParameterName;
                 var renraraName = proj.RenraraGroupName;
-                var delimeter = proj.ParameterDelimiter;
+                var delimiter = proj.ParameterDelimiter;
                 var parameterTemplate = proj.ParameterTemplate;
                 var parameterOption = proj.ParameterOption;
                 proj.DisableAutoUpdate = WindowsRegistry.GetAutoUpdateDisabled();

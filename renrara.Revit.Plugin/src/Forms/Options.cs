@@ -406,7 +406,7 @@ namespace renrara.Revit.Plugin.Forms
 
                 SpecifierEmail = SelectedSpecifier?.Email;
                 AccountManagement.RegistrationInfo.SpecifierID = SelectedSpecifier.UserID;
-                bool contactuUpdated = Task.Run(() =>
+                bool contactUpdated = Task.Run(() =>
                 {
                     return ServiceClient.SetSpecifier(Encryption.SerializeAndEncrypt(AccountManagement.RegistrationInfo)).GetAwaiter().GetResult();
                 }).Result;
@@ -649,7 +649,7 @@ namespace renrara.Revit.Plugin.Forms
                                     List<Parameter> parameters = new List<Parameter>(element.GetParameters(ProjectDetails.HardwareSetParameterName));
                                     List<Parameter> ironParameters = new List<Parameter>(element.GetParameters(ProjectDetails.IronmongeryParameterName));
                                     List<Parameter> linkParameters = new List<Parameter>(element.GetParameters(ProjectDetails.DoorLinkParameterName));
-                                    List<Parameter> dCommentParmaeters = new List<Parameter>(element.GetParameters("renrara Comments"));
+                                    List<Parameter> commentParameters = new List<Parameter>(element.GetParameters("renrara Comments"));
                                     List<Parameter> handingParameters = new List<Parameter>(element.GetParameters(ProjectDetails.HandingParameterName));
                                     if (parameters != null && parameters.Count > 0)
                                     {
@@ -666,9 +666,9 @@ namespace renrara.Revit.Plugin.Forms
                                         linkParameters[0].Set(string.Empty);
                                         RevitChanges = true;
                                     }
-                                    if (dCommentParmaeters != null && dCommentParmaeters.Count > 0)
+                                    if (commentParameters != null && commentParameters.Count > 0)
                                     {
-                                        dCommentParmaeters[0].Set(string.Empty);
+                                        commentParameters[0].Set(string.Empty);
                                         RevitChanges = true;
                                     }
                                     if (handingParameters != null && handingParameters.Count > 0)
@@ -775,15 +775,15 @@ namespace renrara.Revit.Plugin.Forms
                                 RevitLogger.LogInfo($"Project Parameter Value: Handing [{ProjectDetails.HandingParameterName}]");
                                 RevitLogger.LogInfo($"Project Parameter Value: Group [{ProjectDetails.RenraraGroupName}]");
 
-                                bool udpateGroup = false;
+                                bool updateGroup = false;
                                 bool updateIron = false;
                                 bool updateHws = false;
                                 bool updateLink = false;
-                                bool updateHandiung = false;
+                                bool updateHanding = false;
                                 if (OldGroupName != ProjectDetails.RenraraGroupName)
                                 {
                                     ProjectDetails.RenraraGroupName = ProjectDetails.RenraraGroupName;
-                                    udpateGroup = true;
+                                    updateGroup = true;
                                 }
                                 else
                                     OldGroupName = string.Empty;
@@ -815,7 +815,7 @@ namespace renrara.Revit.Plugin.Forms
                                 if (oldHandingParameterName != ProjectDetails.HandingParameterName)
                                 {
                                     ProjectDetails.HandingParameterName = ProjectDetails.HandingParameterName;
-                                    updateHandiung = true;
+                                    updateHanding = true;
                                 }
                                 else
                                     oldHandingParameterName = string.Empty;
@@ -825,7 +825,7 @@ namespace renrara.Revit.Plugin.Forms
                                 if (!RevitHelper.CreateRenraraDetails(RevitDoc.Document, RevitDoc.Application.Application, RevitHelper.ConvertLongCategoriesToObjectForType(ProjectDetails!, RevitDoc, true), ProjectDetails, ref err, OldIronParameterName, OldHWSetParameterName, OldGroupName, oldDoorLinkParameterName, oldHandingParameterName))
                                 {
                                     MessageBox.Show("Error occurred while attempting to update the Parameters.\n" + err, "Update Parameters Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    if (udpateGroup)
+                                    if (updateGroup)
                                         ProjectDetails.RenraraGroupName = OldGroupName;
                                     if (updateIron)
                                         ProjectDetails.IronmongeryParameterName = OldIronParameterName;
@@ -833,7 +833,7 @@ namespace renrara.Revit.Plugin.Forms
                                         ProjectDetails.HardwareSetParameterName = OldHWSetParameterName;
                                     if (updateLink)
                                         ProjectDetails.DoorLinkParameterName = oldDoorLinkParameterName;
-                                    if (updateHandiung)
+                                    if (updateHanding)
                                         ProjectDetails.HandingParameterName = oldHandingParameterName;
                                 }
                                 else
@@ -952,13 +952,13 @@ namespace renrara.Revit.Plugin.Forms
                 }
 
                 Options.SharedGroups = new List<RevitDefinitionGroup>();
-                List<IDDescription<string>> SharedBuiltAceGroupIDandDescription = new List<IDDescription<string>>();
+                List<IDDescription<string>> SharedBuiltInGroupIDandDescription = new List<IDDescription<string>>();
                 //fill out groups mapping list with corresponding group, this is used when creating shared parameters on the project. They have definitions that specify the group we need.
                 Options.GroupMapping = new Dictionary<RevitCategory, RevitDefinitionGroup>();
                 List<RevitCategory> allBuiltInCategories = GetUserAssignableBuiltInParameterGroups();
                 foreach (RevitCategory revitCategory in allBuiltInCategories)
                 {
-                    SharedBuiltAceGroupIDandDescription.Add(new IDDescription<string>(revitCategory.TypeID, revitCategory.Name));
+                    SharedBuiltInGroupIDandDescription.Add(new IDDescription<string>(revitCategory.TypeID, revitCategory.Name));
                 }
 
                 foreach (Autodesk.Revit.DB.DefinitionGroup grp in definitionFile.Groups)
@@ -967,7 +967,7 @@ namespace renrara.Revit.Plugin.Forms
                     RevitCategory rc = allBuiltInCategories.Find(match => match.Name == grp.Name);
                     if (rc != null)
                     {
-                        SharedBuiltAceGroupIDandDescription.Add(new IDDescription<string>(rc.TypeID, rc.Name));
+                        SharedBuiltInGroupIDandDescription.Add(new IDDescription<string>(rc.TypeID, rc.Name));
                         Options.SharedGroups.Add(new RevitDefinitionGroup(rc.Name, grp.IsReadOnly, new List<RevitDefinition>()));
                         foreach (Autodesk.Revit.DB.Definition def in grp.Definitions)
                         {
@@ -976,7 +976,7 @@ namespace renrara.Revit.Plugin.Forms
                         Options.GroupMapping.Add(new RevitCategory(rc.Name, -1, rc.GUID), Options.SharedGroups[Options.SharedGroups.Count - 1]);
                     }
                 }
-                return SharedBuiltAceGroupIDandDescription;
+                return SharedBuiltInGroupIDandDescription;
             }
             catch (Exception err)
             {
@@ -987,10 +987,10 @@ namespace renrara.Revit.Plugin.Forms
 
         private void btnUpdateParameters_Click(object sender, EventArgs e)
         {
-            List<IDDescription<string>> SharedBuiltAceGroupIDandDescription = LoadSharedParameters();
+            List<IDDescription<string>> SharedBuiltInGroupIDandDescription = LoadSharedParameters();
             List<RevitCategory> allBuiltInCategories = GetUserAssignableBuiltInParameterGroups();
             Dictionary<Category, int> docCategories = Extraction.GetCategories();
-            using (SelectSharedParameters selectScreen = new SelectSharedParameters(ProjectDetails, allBuiltInCategories, Options.SharedGroups, Options.GroupMapping, SharedBuiltAceGroupIDandDescription))
+            using (SelectSharedParameters selectScreen = new SelectSharedParameters(ProjectDetails, allBuiltInCategories, Options.SharedGroups, Options.GroupMapping, SharedBuiltInGroupIDandDescription))
             {
                 if (!ProjectDetails!.IsCustomParameters)
                 {
