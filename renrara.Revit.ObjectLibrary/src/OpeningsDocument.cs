@@ -281,7 +281,7 @@ namespace renrara.Revit.ObjectLibrary
             try
             {
                 var foundItems = new List<Element>();
-                bool doc2 = false, view2 = false, phase2 = false, skipAll = false;
+                bool byDocuments = false, byViews = false, byPhase = false, skipAll = false;
 
                 if (projDetails.ExportDocuments != null && projDetails.ExportDocuments.Count > 0)
                 {
@@ -291,18 +291,18 @@ namespace renrara.Revit.ObjectLibrary
                     }
 
                     foundItems.AddRange(GetElementsFromLinkedDocuments(doc, projDetails, documents, categories));
-                    doc2 = true;
+                    byDocuments = true;
                 }
 
                 if (projDetails.ExportViewID != null && projDetails.ExportViewID.Count > 0)
                 {
                     foundItems.AddRange(GetElementsFromViews(doc, projDetails, documents, categories));
-                    view2 = true;
+                    byViews = true;
                 }
 
                 if (projDetails.ExportPhaseID != 0)
                 {
-                    phase2 = true;
+                    byPhase = true;
                     if (foundItems.Count == 0)
                     {
                         foundItems = Helper.ListAllInstances(doc.Document, categories);
@@ -311,11 +311,11 @@ namespace renrara.Revit.ObjectLibrary
                     foundItems = foundItems.FindAll(check => check.HasPhases() && check.CreatedPhaseId.IntegerValue == projDetails.ExportPhaseID);
                 }
 
-                if (skipAll == false && view2 == false && phase2 == false && doc2 == false)
+                if (skipAll == false && byViews == false && byPhase == false && byDocuments == false)
                 {
                     foundItems.AddRange(Helper.ListAllInstances(doc.Document, categories));
                 }
-                else if (skipAll == false && view2 == false && phase2 == false && doc2 == true)
+                else if (skipAll == false && byViews == false && byPhase == false && byDocuments == true)
                 {
                     foundItems.AddRange(Helper.ListAllInstances(doc.Document, categories));
                 }
