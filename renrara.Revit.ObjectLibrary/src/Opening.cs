@@ -649,13 +649,13 @@ namespace renrara.Revit.ObjectLibrary
                 if (foundElement is FamilyInstance) { door = foundElement as FamilyInstance; }
                 if (foundElement is IndependentTag)
                 {
-                    IndependentTag tags = foundElement as IndependentTag;
+                    IndependentTag tag = foundElement as IndependentTag;
                     if (!is2022)
                     {
-                        PropertyInfo pInfo29 = typeof(IndependentTag).GetProperty("TaggedLocalElementId");
-                        if (pInfo29 != null)
+                        PropertyInfo taggedLocalElementId = typeof(IndependentTag).GetProperty("TaggedLocalElementId");
+                        if (taggedLocalElementId != null)
                         {
-                            var doorId = (ElementId)pInfo29.GetValue(tags);
+                            var doorId = (ElementId)taggedLocalElementId.GetValue(tag);
 
                             door = doc.GetElement(doorId) as FamilyInstance;
                         }
@@ -666,7 +666,7 @@ namespace renrara.Revit.ObjectLibrary
                         {
                             ISet<ElementId> taggedIDs = Expression.Lambda<Func<ISet<ElementId>>>(
                                 Expression.Block(
-                                    Expression.Call(Expression.Constant(tags), typeof(Autodesk.Revit.DB.IndependentTag).GetMethod("GetTaggedLocalElementIds", new Type[0]))
+                                    Expression.Call(Expression.Constant(tag), typeof(Autodesk.Revit.DB.IndependentTag).GetMethod("GetTaggedLocalElementIds", new Type[0]))
                                 )
                             ).Compile()();
                             ElementId lTaggedElementID = null;
