@@ -1,5 +1,4 @@
 using System;
-using clr = System.Windows.Interop.Imaging;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Interop;
@@ -133,13 +132,11 @@ namespace renrara.Revit.ObjectLibrary.Utility
         /// <returns>ImageSource</returns>
         public static ImageSource GetIconSource(Bitmap bmp)
         {
-            ImageSource source;
-            source = clr.CreateBitmapSourceFromHBitmap(
+            return Imaging.CreateBitmapSourceFromHBitmap(
                 bmp.GetHbitmap(),
                 IntPtr.Zero,
                 Int32Rect.Empty,
                 BitmapSizeOptions.FromEmptyOptions());
-            return source;
         }
     }
 }
