@@ -302,39 +302,39 @@ namespace renrara.Revit.ObjectLibrary
 
         }
 
-        private static XSSFCellStyle CellSyleRegular { get; set; }
-        private static XSSFCellStyle CellSyleBold { get; set; }
-        private static XSSFCellStyle CellSyleCellDifferent { get; set; }
-        private static XSSFCellStyle CellSyleRowDifferent { get; set; }
+        private static XSSFCellStyle CellStyleRegular { get; set; }
+        private static XSSFCellStyle CellStyleBold { get; set; }
+        private static XSSFCellStyle CellStyleCellDifferent { get; set; }
+        private static XSSFCellStyle CellStyleRowDifferent { get; set; }
 
 
-        private static void InitializeCellStyles(XSSFWorkbook hssfworkbook)
+        private static void InitializeCellStyles(XSSFWorkbook workbook)
         {
             try
             {
-                var font1 = hssfworkbook.CreateFont();
+                var font1 = workbook.CreateFont();
                 font1.FontHeightInPoints = 8d;
                 font1.FontName = "Arial";
                 font1.IsBold = true;
-                CellSyleBold = (XSSFCellStyle)hssfworkbook.CreateCellStyle();
-                CellSyleBold.SetFont(font1);
+                CellStyleBold = (XSSFCellStyle)workbook.CreateCellStyle();
+                CellStyleBold.SetFont(font1);
 
-                var font2 = hssfworkbook.CreateFont();
+                var font2 = workbook.CreateFont();
                 font2.FontHeightInPoints = 8d;
                 font2.FontName = "Arial";
                 font2.IsBold = true;
-                CellSyleRegular = (XSSFCellStyle)hssfworkbook.CreateCellStyle();
-                CellSyleRegular.SetFont(font2);
+                CellStyleRegular = (XSSFCellStyle)workbook.CreateCellStyle();
+                CellStyleRegular.SetFont(font2);
 
-                CellSyleRowDifferent = (XSSFCellStyle)hssfworkbook.CreateCellStyle();
-                CellSyleRowDifferent.SetFont(font2);
-                CellSyleRowDifferent.FillForegroundColor = new XSSFColor(IndexedColors.LightYellow).Indexed;
-                CellSyleRowDifferent.FillPattern = FillPattern.SolidForeground;
+                CellStyleRowDifferent = (XSSFCellStyle)workbook.CreateCellStyle();
+                CellStyleRowDifferent.SetFont(font2);
+                CellStyleRowDifferent.FillForegroundColor = new XSSFColor(IndexedColors.LightYellow).Indexed;
+                CellStyleRowDifferent.FillPattern = FillPattern.SolidForeground;
 
-                CellSyleCellDifferent = (XSSFCellStyle)hssfworkbook.CreateCellStyle();
-                CellSyleCellDifferent.SetFont(font2);
-                CellSyleCellDifferent.FillForegroundColor = new XSSFColor(IndexedColors.LightYellow).Indexed;
-                CellSyleCellDifferent.FillPattern = FillPattern.SolidForeground;
+                CellStyleCellDifferent = (XSSFCellStyle)workbook.CreateCellStyle();
+                CellStyleCellDifferent.SetFont(font2);
+                CellStyleCellDifferent.FillForegroundColor = new XSSFColor(IndexedColors.LightYellow).Indexed;
+                CellStyleCellDifferent.FillPattern = FillPattern.SolidForeground;
             }
             catch (Exception ex)
             {
@@ -345,14 +345,14 @@ namespace renrara.Revit.ObjectLibrary
         private static ICell CreateCellRegular(IRow row, int index)
         {
             var cell = row.CreateCell(index);
-            cell.CellStyle = CellSyleRegular;
+            cell.CellStyle = CellStyleRegular;
             return cell;
         }
 
         private static ICell CreateCellBold(IRow row, int index)
         {
             var cell = row.CreateCell(index);
-            cell.CellStyle = CellSyleBold;
+            cell.CellStyle = CellStyleBold;
             return cell;
         }
     }
