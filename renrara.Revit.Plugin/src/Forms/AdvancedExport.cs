@@ -365,7 +365,7 @@ namespace renrara.Revit.Plugin.Forms
                     ProjectDetails.ExportViewID.Clear();
                     var exportViews = new List<string>(checkedItems.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries));
                     foreach (string item in exportViews)
-                        ProjectDetails.ExportViewID.Add((long)Convert.ToInt32(item));
+                        ProjectDetails.ExportViewID.Add(Convert.ToInt32(item));
                 }
                 else
                 {
@@ -377,7 +377,7 @@ namespace renrara.Revit.Plugin.Forms
                     ProjectDetails.ExportWorksets.Clear();
                     var exportWorksets = new List<string>(worksetItems.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries));
                     foreach (string item in exportWorksets)
-                        ProjectDetails.ExportWorksets.Add((long)Convert.ToInt32(item));
+                        ProjectDetails.ExportWorksets.Add(Convert.ToInt32(item));
                 }
                 else
                 {
