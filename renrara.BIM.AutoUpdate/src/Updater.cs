@@ -45,12 +45,12 @@ namespace AutoUpdate
         internal static bool CanUpdate()
         {
             string testFile = Path.Combine(vPath, "UpdatePossible.txt");
-            string test2 = Path.Combine(vPath, "UpdatePossible2.txt");
+            string testCopy = Path.Combine(vPath, "UpdatePossible2.txt");
             try
             {
                 File.WriteAllText(testFile, "This is a simple test of the applications ability to write in the Assembly Directory.");
-                File.Copy(testFile, test2, true);
-                return (File.Exists(testFile) && File.Exists(test2));
+                File.Copy(testFile, testCopy, true);
+                return (File.Exists(testFile) && File.Exists(testCopy));
             }
             catch (Exception e)
             {
@@ -62,7 +62,7 @@ namespace AutoUpdate
                 try
                 {
                     if (File.Exists(testFile)) File.Delete(testFile);
-                    if (File.Exists(test2)) File.Delete(test2);
+                    if (File.Exists(testCopy)) File.Delete(testCopy);
                 }
                 catch (Exception ex)
                 {
@@ -176,8 +176,7 @@ namespace AutoUpdate
                         BackgroundDownloads.Add(new Background(td));
                     }
 
-                    var old = Utility.Serialize(BackgroundDownloads);
-                    File.WriteAllText(backgroundDownloadFile, old);
+                    File.WriteAllText(backgroundDownloadFile, Utility.Serialize(BackgroundDownloads));
 
                 }
                 else
@@ -193,8 +192,7 @@ namespace AutoUpdate
                         {
                             BackgroundDownloads.Add(new Background(td));
                         }
-                        var old2 = Utility.Serialize(BackgroundDownloads);
-                        File.WriteAllText(backgroundDownloadFile, old2);
+                        File.WriteAllText(backgroundDownloadFile, Utility.Serialize(BackgroundDownloads));
 
                         return;
                     }
@@ -212,8 +210,7 @@ namespace AutoUpdate
                         }
                     }
 
-                    var restContents = Utility.Serialize<List<Background>>(BackgroundDownloads);
-                    File.WriteAllText(backgroundDownloadFile, restContents);
+                    File.WriteAllText(backgroundDownloadFile, Utility.Serialize<List<Background>>(BackgroundDownloads));
                 }
             }
             catch (Exception e)
