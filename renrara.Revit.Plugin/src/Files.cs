@@ -25,8 +25,7 @@ namespace renrara.Revit.Plugin
         {
             get
             {
-                string codeBase = Assembly.GetExecutingAssembly().Location;
-                return Path.GetDirectoryName(codeBase);
+                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             }
         }
 
