@@ -527,7 +527,7 @@ namespace renrara.Revit.Plugin
 
                                     }
 
-                                    EP.Step3();
+                                    EP.Step(string.Empty);
                                 }
                             }
                             finally
@@ -549,7 +549,7 @@ namespace renrara.Revit.Plugin
                             if (e != null)
                             {
                                 ApplyIronmongeryDetailsToElement(e, cec.HardwareSet, cec.IronmongeryDetails);
-                                EP.Step2("Applying ironmongery details to Element");
+                                EP.Step("Applying ironmongery details to Element");
                             }
                         }
                     }

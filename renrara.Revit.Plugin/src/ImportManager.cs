@@ -170,7 +170,7 @@ namespace renrara.Revit.Plugin
                         EP?.SetNumberDoors(ImportedDocument.Openings.Count, "Matching Project openings to Specification openings");
                         ImportedDocument.Openings.ForEach(op =>
                         {
-                            EP?.Step3();
+                            EP?.Step(string.Empty);
                             if (!string.IsNullOrEmpty(op.GUID))
                             {
                                 int i = json.Doors.FindIndex(match => match.RevitGUID == op.GUID);

@@ -136,7 +136,7 @@ namespace renrara.Revit.Plugin.Commands
                 ep.Show();
                 CurrentOpeningsDoc = Extraction.CreateNewOpeningsDocument(DocumentType.Openings, true, delegate (object sender, EventArgs e)
                 {
-                    ep.Step2("Refreshing opening");
+                    ep.Step("Refreshing opening");
                 });
             }
 
@@ -287,7 +287,7 @@ namespace renrara.Revit.Plugin.Commands
 
                                             // set to finished in central list of Openings
                                             CurrentOpeningsDoc.Openings[intIndex].DoorStatus = (DoorStatusChar)DoorStatus.Finished;
-                                            ep.Step2($"Applying ironmongery details to Element {revitElement.UniqueId}");
+                                            ep.Step($"Applying ironmongery details to Element {revitElement.UniqueId}");
                                         }
                                     }
                                 }

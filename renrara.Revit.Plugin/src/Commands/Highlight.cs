@@ -66,7 +66,7 @@ namespace renrara.Revit.Plugin.Commands
                                 RevitDoc.Document.ActiveView.SetElementOverrides(id, NoDetailsOGS);
                             }
                         }
-                        EP.Step3();
+                        EP.Step(string.Empty);
                     }
                 }
                 catch (Exception ex) { RevitLogger.Log("ChangeColour()", ex); }

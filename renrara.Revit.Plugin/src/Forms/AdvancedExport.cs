@@ -63,7 +63,7 @@ namespace renrara.Revit.Plugin.Forms
                 foreach (var schd in schedules)
                 {
                     var e = schd as Element;
-                    progress.Step2("Extracing Schedule");
+                    progress.Step("Extracing Schedule");
                     //Create a base element from the schedule
                     var name = e.Name;
                     var id = e.Id.Value;

@@ -73,16 +73,6 @@ namespace renrara.Revit.Plugin.Forms
             Repaint();
         }
 
-        public void Step2(string text)
-        {
-            Step(text);
-        }
-
-        public void Step3()
-        {
-            Step(string.Empty);
-        }
-
         /// <summary>
         /// Shows a message without counting
         /// </summary>

@@ -313,7 +313,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -392,7 +392,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -467,7 +467,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -518,7 +518,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -596,7 +596,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -681,7 +681,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -759,7 +759,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -810,7 +810,7 @@ namespace renrara.Revit.Plugin.Forms
                         }
                         finally
                         {
-                            alertProgress.Step3();
+                            alertProgress.Step(string.Empty);
                         }
                     }
                 }
@@ -905,7 +905,7 @@ namespace renrara.Revit.Plugin.Forms
                             }
                             finally
                             {
-                                alertProgress.Step3();
+                                alertProgress.Step(string.Empty);
                             }
                         }
                     }
@@ -958,7 +958,7 @@ namespace renrara.Revit.Plugin.Forms
                             }
                             finally
                             {
-                                alertProgress.Step3();
+                                alertProgress.Step(string.Empty);
                             }
                         }
                     }
