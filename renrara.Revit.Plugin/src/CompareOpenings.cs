@@ -348,7 +348,7 @@ namespace renrara.Revit.Plugin
             }
         }
 
-        internal static void PopulateListViewItemsWithRevitGroups2(UIDocument revitDoc, ListView lv, OpeningsDocument openingsDoc, out Dictionary<string, int> guidIndex)
+        internal static void PopulateListViewItemsByRevitGroupName(UIDocument revitDoc, ListView lv, OpeningsDocument openingsDoc, out Dictionary<string, int> guidIndex)
         {
             guidIndex = new Dictionary<string, int>();
             try
