@@ -50,15 +50,15 @@ namespace renrara.Revit.Plugin
             catch (Exception ex)
             {
                 RevitLogger.Log("InitializeProject()", ex);
-                string guid = project.GUID;
+                Project unreadable = project;
                 project = CreateDefaultProject(doc);
                 try
                 {
                     // The unreadable file is kept aside, not written over; while it can't be moved, the project is not saved
-                    string file = Path.Combine(ProjectsFolder, guid + ".xml");
+                    string file = ProjectFile(unreadable);
                     if (File.Exists(file))
                         File.Move(file, file + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".unreadable");
-                    project.GUID = guid;
+                    project.GUID = unreadable.GUID;
                 }
                 catch (Exception moveEx)
                 {

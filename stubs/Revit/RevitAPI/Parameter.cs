@@ -125,7 +125,7 @@ namespace Autodesk.Revit.DB
         }
 
         public BuiltInParameter BuiltInParameter { get; private set; }
-        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+        public ElementId Id { get; } = ElementId.InvalidElementId;
 
         internal static InternalDefinition ForBuiltIn(BuiltInParameter bip, StorageType storage)
         {
