@@ -164,6 +164,27 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
+        public void Send_LeavesTheProjectItsDocumentsSetsAndCategories_AndSendsNone()
+        {
+            Registration user = AccountTests.NewRegistration(service.Country, "history@example.test", "Secret#1");
+            Assert.True(AccountManagement.SaveRegistration(user));
+            project.Documents.Add(new OpeningsDocument { DocumentType = DocumentType.SPEC_OPENINGS, Version = "History-1" });
+            project.HardwareSets.Add(new renrara.Revit.ObjectLite.Hardware.HardwareDocument { Project = "Set-History" });
+            project.FavouriteCategories.Add(new RevitCategory { Name = "Favourite-Doors" });
+            var openingsDocument = new OpeningsDocument { ProjectDetails = project, DocumentDate = DateTime.Now, Openings = new List<Opening> { new Opening { Mark = "D101", ElementID = 100 } } };
+
+            Assert.Null(Send(openingsDocument).Error);
+
+            // the command then adds the export to this project and saves it
+            Assert.Equal(new[] { "History-1" }, project.Documents.Select(d => d.Version));
+            Assert.Equal(new[] { "Set-History" }, project.HardwareSets.Select(h => h.Project));
+            Assert.Equal(new[] { "Favourite-Doors" }, project.FavouriteCategories.Select(c => c.Name));
+            string sent = File.ReadAllText(Path.Combine(Directory.GetDirectories(Path.Combine(service.DataFolder, "exports", user.UserID.ToString())).Single(), "project.xml"));
+            Assert.Contains(project.GUID, sent);
+            Assert.DoesNotContain("History", sent);
+        }
+
+        [Fact]
         public void Send_WhenTheServiceCannotBeReached_TheWorkerReportsTheError()
         {
             Assert.True(AccountManagement.SaveRegistration(AccountTests.NewRegistration(service.Country, "unsent@example.test", "Secret#1")));

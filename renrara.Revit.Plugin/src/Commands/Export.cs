@@ -437,14 +437,17 @@ namespace renrara.Revit.Plugin.Commands
         {
             try
             {
+                // send a copy: the caller saves the project as it stands, with its documents, hardware sets and categories
+                project = Utility.CopyObjectValues<Project, Project>(project);
+
                 // clear our document list
-                project.Documents.Clear();
+                project.Documents = new List<OpeningsDocument>();
 
                 // clear our hardware sets (the service has legacy support, doesn't make sense for us with rle)
-                project.HardwareSets.Clear();
+                project.HardwareSets = new List<ObjectLite.Hardware.HardwareDocument>();
 
                 // clear our group categories
-                project.FavouriteCategories.Clear();
+                project.FavouriteCategories = new List<ObjectLite.RevitCategory>();
 
                 // create the temp file
                 string filePath = Path.GetTempPath();
