@@ -355,7 +355,7 @@ namespace renrara.Revit.ObjectLibrary
         {
             return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>)
               ? IsSimple(type.GetGenericArguments()[0])
-              : type.IsPrimitive || type.IsEnum || type.Equals(typeof(string)) || type.Equals(typeof(decimal));
+              : type.IsPrimitive || type.IsEnum || type.Equals(typeof(string)) || type.Equals(typeof(decimal)) || type.Equals(typeof(DateTime));
         }
 
         /// <summary>

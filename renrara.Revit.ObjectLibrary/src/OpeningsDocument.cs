@@ -913,7 +913,7 @@ namespace renrara.Revit.ObjectLibrary
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ this.Openings.GetHashCode();
+            return base.GetHashCode();
         }
         #endregion
 

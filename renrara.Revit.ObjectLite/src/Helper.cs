@@ -127,7 +127,7 @@ namespace renrara.Revit.ObjectLite
                 // nullable type, check if the nested type is simple.
                 return IsSimple(type.GetGenericArguments()[0]);
             }
-            return type.IsPrimitive || type.IsEnum || type.Equals(typeof(string)) || type.Equals(typeof(decimal));
+            return type.IsPrimitive || type.IsEnum || type.Equals(typeof(string)) || type.Equals(typeof(decimal)) || type.Equals(typeof(DateTime));
         }
 
         public static bool IsPropertyACollection(PropertyInfo property)

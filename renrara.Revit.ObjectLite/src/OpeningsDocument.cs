@@ -88,7 +88,7 @@ namespace renrara.Revit.ObjectLite {
                 if ((object)doc == null) {
                     return false;
                 } else {
-                    return base.Equals(obj) && Helper.Compare(this, doc);
+                    return Helper.Compare(this, doc);
                 }
             } catch {
                 return false;
@@ -97,7 +97,7 @@ namespace renrara.Revit.ObjectLite {
 
         public bool Equals(OpeningsDocument b) {
             try {
-                return base.Equals(b) && Helper.Compare(this, b);
+                return Helper.Compare(this, b);
             } catch {
                 return false;
             }
@@ -105,7 +105,7 @@ namespace renrara.Revit.ObjectLite {
 
         public override int GetHashCode() {
             try {
-                return base.GetHashCode() ^ Openings.GetHashCode();
+                return DocumentType.GetHashCode() ^ DocumentDate.GetHashCode() ^ DocumentID ^ NumberOpenings ^ (Version ?? string.Empty).GetHashCode();
             } catch {
                 try {
                     return base.GetHashCode();

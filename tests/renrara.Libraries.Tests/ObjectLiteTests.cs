@@ -74,8 +74,11 @@ namespace renrara.Libraries.Tests
             Assert.True(current != other, "changed width");
             other.Openings[0].Measurements.Width = "0.9";
             Assert.True(current == other);
+            Assert.True(current.Equals((object)other) && current.Equals(other), "Equals follows the content, as == does");
+            Assert.Equal(current.GetHashCode(), other.GetHashCode());
             other.DocumentType = DocumentType.Rename;
             Assert.True(current != other);
+            Assert.False(current.Equals((object)other));
         }
 
         [Fact]

@@ -53,6 +53,9 @@ namespace renrara.Revit.ObjectLibrary.Tests
 
             Assert.False(comparison.AreThereDifferences(RevitHelper.ConvertLongCategoriesToObject(project, uidoc), project));
             Assert.Empty(comparison.UpdatedOpenings);
+            second.DocumentDate = first.DocumentDate;
+            Assert.True(first.Equals((object)second), "Equals follows the content, as == does");
+            Assert.Equal(first.GetHashCode(), second.GetHashCode());
         }
     }
 }
