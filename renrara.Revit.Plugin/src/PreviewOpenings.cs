@@ -484,7 +484,7 @@ namespace renrara.Revit.Plugin
 
             if (view != null)
             {
-                renrara.Revit.ObjectLibrary.Opening opening = (renrara.Revit.ObjectLibrary.Opening)view.GetRow(view.FocusedRowHandle);
+                Opening opening = (Opening)view.GetRow(view.FocusedRowHandle);
 
                 if (opening != null)
                 {
@@ -545,7 +545,7 @@ namespace renrara.Revit.Plugin
         {
             try
             {
-                renrara.Revit.ObjectLibrary.Opening opening = (renrara.Revit.ObjectLibrary.Opening)this.bgvOpenings.GetRow(e.RowHandle);
+                Opening opening = (Opening)this.bgvOpenings.GetRow(e.RowHandle);
 
                 if (opening != null)
                 {
@@ -577,7 +577,7 @@ namespace renrara.Revit.Plugin
         {
             if (e.IsGetData &&  e.Column.FieldName == "DoorStatusText")
             {
-                renrara.Revit.ObjectLibrary.Opening opening = (renrara.Revit.ObjectLibrary.Opening)e.Row;
+                Opening opening = (Opening)e.Row;
                 e.Value = opening.DoorStatus.ToString();
             }
         }
