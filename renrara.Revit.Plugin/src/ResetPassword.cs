@@ -10,7 +10,6 @@ namespace renrara.Revit.Plugin
 {
     public partial class ResetPassword : DevExpress.XtraEditors.XtraForm
     {
-        private System.Security.SecureString challengeCode = null;
         private DateTime challengeCodeSent;
         public ResetPassword()
         {
@@ -65,7 +64,6 @@ namespace renrara.Revit.Plugin
                 return;
             }
             System.Windows.Forms.MessageBox.Show("An email has been sent to the registered email address with a Reset Code. Please type this code in the field below.", "Reset Code sent", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            this.challengeCode = Encryption.DecryptS(header);
             this.btnRequest.Enabled = false;
             this.btnResend.Enabled = true;
         }
@@ -81,9 +79,10 @@ namespace renrara.Revit.Plugin
                     char c = text[i];
                     passwordSs.AppendChar(c);
                 }
-                if (Encryption.IsEqualTo(this.challengeCode, passwordSs))
+                // the service checks the code when the password is reset; it does not send the code back
+                if (passwordSs.Length > 0)
                 {
-                    this.epReset.SetError(txtChallenge, "Valid Code", DevExpress.XtraEditors.DXErrorProvider.ErrorType.User1);
+                    this.epReset.SetError(txtChallenge, "Code entered", DevExpress.XtraEditors.DXErrorProvider.ErrorType.User1);
                     this.btnResetPassword.Enabled = true;
                     this.btnResend.Enabled = false;
                 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Security;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Autodesk.Revit.UI;
@@ -116,24 +115,21 @@ namespace renrara.Revit.Plugin.Tests
         }
 
         [Fact]
-        public async Task ResetCode_EncryptedByTheService_DecryptsToTheMailedCode()
+        public async Task ResetCode_StaysWithTheService_WhichChecksItWhenThePasswordIsReset()
         {
             Registration registration = NewRegistration(service.Country, "reset@example.test", "Secret#1");
             Assert.True(AccountManagement.SaveRegistration(registration));
+            var user = new Registration { EmailAddress = registration.EmailAddress, CountryIdx = registration.CountryIdx, UserID = registration.UserID, MachineIdentifier = FingerPrint.NewValue() };
 
-            string header = await ServiceClient.ResetAccountPassword(Encryption.SerializeAndEncrypt(new Registration
-            {
-                EmailAddress = registration.EmailAddress,
-                CountryIdx = registration.CountryIdx,
-                UserID = registration.UserID,
-                MachineIdentifier = FingerPrint.NewValue()
-            }));
+            string header = await ServiceClient.ResetAccountPassword(Encryption.SerializeAndEncrypt(user));
 
             string mailed = Regex.Match(service.ReadFile("outbox.txt"), @"reset code is: (\d+)").Groups[1].Value;
-            var typed = new SecureString();
-            foreach (char c in mailed)
-                typed.AppendChar(c);
-            Assert.True(Encryption.IsEqualTo(Encryption.DecryptS(header), typed));
+            Assert.False(string.IsNullOrEmpty(header));
+            Assert.DoesNotContain(mailed, Encryption.Decrypt(header));
+            user.ChallengeCode = mailed == "123456" ? "654321" : "123456";
+            Assert.False(await ServiceClient.ResetUpdatePassword(Encryption.SerializeAndEncrypt(user), Encryption.Encrypt("Newpass#1")));
+            user.ChallengeCode = mailed;
+            Assert.True(await ServiceClient.ResetUpdatePassword(Encryption.SerializeAndEncrypt(user), Encryption.Encrypt("Newpass#1")));
         }
     }
 

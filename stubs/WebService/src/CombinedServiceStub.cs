@@ -230,7 +230,7 @@ namespace renrara.WebService.Stub
             }
         }
 
-        /// <summary>Makes a reset code, mails it, and returns it encrypted (the client compares what the user types).</summary>
+        /// <summary>Makes a reset code and mails it; answers the address mailed, encrypted (the code stays here: ResetUpdatePassword checks it).</summary>
         public string ResetAccountPassword(string data)
         {
             Registration key = Wire.Open<Registration>(data);
@@ -246,7 +246,7 @@ namespace renrara.WebService.Stub
                 store.Save("resetcodes.xml", codes);
                 store.Mail(user.EmailAddress, "BIM App password reset code",
                     $"Dear {user.FirstName},{Environment.NewLine}your BIM App password reset code is: {code}");
-                return Wire.Encrypt(code);
+                return Wire.Encrypt(user.EmailAddress);
             }
         }
 
